@@ -2,7 +2,6 @@
 
 namespace BelmeVan
 {
-    [System.Runtime.InteropServices.TypeIdentifier]
     public partial interface ITimingGrid
     {
         /// <summary>
@@ -20,7 +19,6 @@ namespace BelmeVan
     /// <summary>
     /// These numbers must match the values the COM library uses. Renumbering breaks the mapping.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("0e076583-6b5c-4c7b-83c8-5439e903a804", "BelmeVan.enumEffectType")]
     public enum enumEffectType             {EFFECT_TYPE_INTENSITY = 0,EFFECT_TYPE_SHIMMER = 1,EFFECT_TYPE_TWINKLE = 2, EFFECT_TYPE_DMX_INTENSITY = 3}
 
     [System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("858C65B3-CB6F-4D1A-9ED3-91BAEFD91EDC"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
@@ -31,7 +29,7 @@ namespace BelmeVan
     /// <summary>
     /// IChannel
     /// </summary>
-    [System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.TypeIdentifier, System.Runtime.InteropServices.Guid("66C1D9C7-DF23-4E29-A987-77927794C635"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    [System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("66C1D9C7-DF23-4E29-A987-77927794C635"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     public partial interface IChannel : IChannelGroup
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]

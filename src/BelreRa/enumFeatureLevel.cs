@@ -6,9 +6,9 @@ namespace BelreRa
 	/// <summary>
 	/// The following constants are used to define the Feature Level for each activation tier.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifier("d1aadb18-2067-4b93-8a51-9d394b73de39", "BelreRa.enumFeatureLevel")]
 	public enum enumFeatureLevel
 	{
+		fl_Unknown = -1,
 		FEATURE_LEVEL_DEMO = 0,
 		FEATURE_LEVEL_BASIC = 10,
 		FEATURE_LEVEL_BASIC_PLUS = 20,

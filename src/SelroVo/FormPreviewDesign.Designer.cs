@@ -1,4 +1,4 @@
-namespace SelroVo
+namespace ZenriVel.PixelEditor
 {
     partial class FormPreviewDesign
     {
@@ -68,12 +68,12 @@ namespace SelroVo
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
-            this.groupBox2 = new SelroVoControls.PE_GroupBox();
+            this.groupBox2 = new ZenriVel.PixelEditor.Controls.PE_GroupBox();
             this.label2 = new System.Windows.Forms.Label();
             this.trackBarDesignBrightness = new System.Windows.Forms.TrackBar();
             this.buttonBackClear = new System.Windows.Forms.Button();
             this.buttonBackSet = new System.Windows.Forms.Button();
-            this.GroupBox1 = new SelroVoControls.PE_GroupBox();
+            this.GroupBox1 = new ZenriVel.PixelEditor.Controls.PE_GroupBox();
             this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -836,7 +836,7 @@ namespace SelroVo
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.Button buttonSave;
-        private SelroVoControls.PE_GroupBox groupBox2;
+        private ZenriVel.PixelEditor.Controls.PE_GroupBox groupBox2;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TrackBar trackBarDesignBrightness;
         private System.Windows.Forms.Button buttonBackClear;
@@ -895,7 +895,7 @@ namespace SelroVo
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private System.Windows.Forms.TrackBar trackBarTransparency;
         private System.Windows.Forms.Label label4;
-        private SelroVoControls.PE_GroupBox GroupBox1;
+        private ZenriVel.PixelEditor.Controls.PE_GroupBox GroupBox1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.ComboBox comboBoxBulbShape;

@@ -5,14 +5,14 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using LorriNix;
-using SelroVoEffects;
-using SelroVoLib;
+using ZenriVel.DotNetShared;
+using ZenriVel.PixelEditor.Effects;
+using ZenriVel.PixelEditor.Core;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using Cursor = System.Windows.Forms.Cursor;
 
-namespace SelroVo
+namespace ZenriVel.PixelEditor
 {
     public partial class FormPreviewDesign : FormBase
     {
@@ -700,16 +700,6 @@ namespace SelroVo
             var dlg = new FormPropLayout();
             var prop = m_preview.props.FindByName(propName);
             dlg.html = prop.ChannelLayoutHtml();
-            dlg.ShowDialog();
-        }
-
-        private void buttonTest_Click(object sender, EventArgs e)
-        {
-            if (!CheckSelectionSingle())
-            {
-                return;
-            }
-            var dlg = new FormPropTestLights();
             dlg.ShowDialog();
         }
 

@@ -759,8 +759,11 @@ namespace ZenriVel.PixelEditor
             }
             // delete it from collection
             m_seq.PropViews.DeleteView(viewname);
-            // remove it from the tools list
-            toolStripComboBoxPropView.Items.RemoveAt(toolStripComboBoxPropView.SelectedIndex);
+            // remove it from the tools list; the default view is shown first, because removing the
+            // selected item would leave the view combo with no selection
+            int deleted = toolStripComboBoxPropView.SelectedIndex;
+            toolStripComboBoxPropView.SelectedIndex = 0;
+            toolStripComboBoxPropView.Items.RemoveAt(deleted);
         }
 
         private void comboBoxPropViews_SelectedIndexChanged(object sender, EventArgs e)
@@ -771,7 +774,14 @@ namespace ZenriVel.PixelEditor
             string viewname = toolStripComboBoxPropView.SelectedItem.ToString();
             if (viewname == DefaultPropViewName)
             {
-                return; // nothing else to do
+                // every prop again, in the sequence's own order
+                int order = 0;
+                foreach (SequencePropBase sp in m_seq.SeqPropList)
+                {
+                    sp.Rank = ++order;
+                }
+                LoadGridProps();
+                return;
             }
             // update the current viewstatus of the sequence props
             Dictionary<string, int> dict = m_seq.PropViews.GetView(viewname);
@@ -906,7 +916,8 @@ namespace ZenriVel.PixelEditor
             {
                 components.Dispose();
             }
-            if (timelineControl != null)
+            // controls are touched only from Dispose(), never from the finalizer's thread
+            if (disposing && timelineControl != null)
             {
                 timelineControl.Dispose();
             }
@@ -921,7 +932,7 @@ namespace ZenriVel.PixelEditor
             }
             m_seq = null;
 
-            if (ListBoxProps!= null)
+            if (disposing && ListBoxProps != null)
             {
                 // Release the list's references to the sequence data
                 ListBoxProps.DataSource = null;

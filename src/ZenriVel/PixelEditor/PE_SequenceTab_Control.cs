@@ -52,7 +52,7 @@ namespace ZenriVel.PixelEditor
 		    {
 			    // -1 means "not playing". It turns off both auto-scrolling and the playback marker
 			    // further down.
-			    int csec = PlayState == PlayStateTypes.None ? -1 : (int)m_CurrentTick * EffectBaseClass.TimerCSec;
+			    int csec = PlayState == PlayStateEnum.Stopped ? -1 : (int)m_CurrentTick * EffectBaseClass.TimerCSec;
 			    if (csec >= 0)
 			    {
 				    MakeTimeVisible(csec);

@@ -1,0 +1,307 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZenriVel.DotNetShared;
+using ZenriVel.PixelEditor;
+using ZenriVel.PixelEditor.Core;
+
+namespace PixelEditor.Tests
+{
+    /// <summary>
+    /// The main window's jobs, through Form1 as Program creates it: new Form1(), shown, its
+    /// handlers called as its menus call them.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly string m_data;
+        private readonly string m_oldData;
+        private readonly List<Form1> m_forms = new List<Form1>();
+
+        public MainWindowTests()
+        {
+            m_oldData = Environment.GetEnvironmentVariable("PIXELEDITOR_DATA");
+            m_data = Path.Combine(Path.GetTempPath(), "pe-main-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", m_data);
+            SharedObjects.previews.Clear();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form1 f in m_forms.Where(f => !f.IsDisposed))
+            {
+                Ui.Answer(() => f.Close(), "No");
+                f.Dispose();
+            }
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                f.Hide();
+            }
+            SharedObjects.previews.Clear();
+            Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", m_oldData);
+            Directory.Delete(m_data, true);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        private static void Click(Form1 form, string item)
+        {
+            Call(form, item + "_Click", null, EventArgs.Empty);
+        }
+
+        private static object Registry(string name)
+        {
+            return typeof(Form1).Assembly.GetType("ZenriVel.PixelEditor.PE_Registry").GetProperty(name, Any).GetValue(null);
+        }
+
+        private string SettingsFile
+        {
+            get { return Path.Combine(LORPath.GetDirectory(LORPath.enumPEPathID.LORDataDirectory), "SelroVoData.xml"); }
+        }
+
+        /// <summary>Starts the main window; the messages its start shows are answered in turn.</summary>
+        private Form1 Start(List<string> shown = null, params object[] answers)
+        {
+            var form = new Form1();
+            m_forms.Add(form);
+            List<string> texts = Ui.Answer(() =>
+            {
+                form.Show();
+                Ui.Pump(300);
+            }, answers);
+            if (shown != null)
+            {
+                shown.AddRange(texts);
+            }
+            return form;
+        }
+
+        private TabControl Tabs(Form1 form)
+        {
+            return Get<TabControl>(form, "tabControlSeq");
+        }
+
+        /// <summary>A saved animation sequence on preview "Yard", made by the program's own classes.</summary>
+        private string MakeSequence(string name)
+        {
+            if (SharedObjects.previews.FindByName("Yard") == null)
+            {
+                var yard = new PreviewClass { Name = "Yard" };
+                yard.props.Add(new PropClass { Name = "Arch" });
+                SharedObjects.previews.Add(yard);
+            }
+            string path = Path.Combine(LORPath.GetDirectory(LORPath.enumPEPathID.SequenceLocation), name);
+            var seq = new SequenceClass(null);
+            seq.Create("Yard", 1000, "", 10, false, null);
+            seq.Save(path);
+            seq.Dispose();
+            return path;
+        }
+
+        private static void Edit(Form1 form)
+        {
+            SequenceClass seq = Get<SequenceClass>(Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"), "m_seq");
+            using (seq.StartTransaction("test edit"))
+            {
+                ((SequencePropPE)seq.SeqPropList.First()).GetEventTrackPE(0).Add(0, 100, 100, 100, "Solid,C1=FF0000");
+            }
+            Ui.Pump();
+        }
+
+        [Fact]
+        public void FirstStartMakesFoldersAndCurvesShowsWelcomeAndDemoTitleThenSavesSettings()
+        {
+            Form1 form = Start();
+
+            foreach (LORPath.enumPEPathID id in Enum.GetValues(typeof(LORPath.enumPEPathID)))
+            {
+                Assert.True(Directory.Exists(LORPath.GetDirectory(id)), id.ToString());
+            }
+            Assert.NotEmpty(Directory.GetFiles(LORPath.GetDirectory(LORPath.enumPEPathID.SettingsDirectory)));
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormWelcome && f.Visible);
+            Assert.EndsWith(" Demo", form.Text);
+
+            Ui.Answer(() => form.Close());
+            Assert.True(File.Exists(SettingsFile));
+
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                f.Hide();
+            }
+            Start();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FormWelcome && f.Visible);
+        }
+
+        [Fact]
+        public void BrokenSettingsFileIsSetAsideWhenTheUserStays()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
+            File.WriteAllText(SettingsFile, "<SelroVoData><previews>");
+            var shown = new List<string>();
+
+            Start(shown, "No", "OK");
+
+            Assert.StartsWith("An error occurred while reading your Pixel Editor settings", shown[0]);
+            string backup = shown[1].Substring("Old settings saved to:\n".Length);
+            Assert.Equal("<SelroVoData><previews>", File.ReadAllText(backup));
+            Assert.False(File.Exists(SettingsFile));
+        }
+
+        [Fact]
+        public void LicenceRefusesIntensityDataAndControlLights()
+        {
+            Form1 form = Start();
+            string path = MakeSequence("Show.las");
+            Call(form, "openFile", path);
+            var controlLights = Get<ToolStripMenuItem>(form, "controlLightstToolStripMenuItem");
+            controlLights.Checked = true;
+
+            List<string> shown = Ui.Answer(() =>
+            {
+                Click(form, "saveIntensityStripMenuItem");
+                Click(form, "controlLightstToolStripMenuItem");
+            }, "OK", "OK");
+
+            Assert.Equal(new[] { "Saving intensity data requires a PRO level license.", "Controlling lights from the Pixel Editor requires a PRO level license." }, shown);
+            Assert.False(controlLights.Checked);
+            Assert.False(CommClient.Enabled);
+            Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(path)).Where(f => !f.EndsWith(".las") && !f.EndsWith(".lpe") && !f.EndsWith(".bak")));
+        }
+
+        [Fact]
+        public void OpenSaveCopyAndCloseKeepTheTabTitleAndRecentFiles()
+        {
+            Form1 form = Start();
+            string path = MakeSequence("Show.las");
+            TabControl tabs = Tabs(form);
+            var recent = Get<ToolStripMenuItem>(form, "recentFilesToolStripMenuItem");
+
+            Call(form, "openFile", path);
+            Assert.Equal("Show.las", tabs.SelectedTab.Text);
+            Assert.Equal(path, Get<MRUFileCollection>(form, "mruFiles").GetEntry(0));
+            Assert.False(recent.DropDownItems[0].Available);
+
+            List<string> shown = Ui.Answer(() => Call(form, "openFile", path), "OK");
+            Assert.StartsWith("There is already a tab open with this file name.", shown.Single());
+            Assert.Equal(1, tabs.TabCount);
+
+            Edit(form);
+            Assert.Equal("Show.las *", tabs.SelectedTab.Text);
+            Click(form, "saveCopyToolStripMenuItem");
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(path), "Show - Copy.las")));
+            Assert.Equal("Show.las *", tabs.SelectedTab.Text);
+            Click(form, "saveToolStripMenuItem");
+            Assert.Equal("Show.las", tabs.SelectedTab.Text);
+
+            Edit(form);
+            shown = Ui.Answer(() => Click(form, "closeToolStripMenuItem"), "Cancel");
+            Assert.Equal("Save changes to \"Show.las\" before closing?", shown.Single());
+            Assert.Equal(1, tabs.TabCount);
+            Ui.Answer(() => Click(form, "closeToolStripMenuItem"), "No");
+            Assert.Equal(0, tabs.TabCount);
+            Assert.True(recent.DropDownItems[0].Available);
+            Assert.Equal(path, recent.DropDownItems[0].Tag);
+
+            var reopened = new SequenceClass(path);
+            Assert.True(reopened.Load());
+            Assert.Equal(1, ((SequencePropPE)reopened.SeqPropList.First()).GetEventTrackPE(0).EventCount);
+        }
+
+        [Fact]
+        public void OpenAsksForAPreviewOrRestoresTheBackup()
+        {
+            Form1 form = Start();
+            string path = MakeSequence("Show.las");
+            string lpe = Path.ChangeExtension(path, "lpe");
+            File.Delete(lpe);
+
+            Ui.Answer(() => Call(form, "openFile", path), (Func<Form, string>)(f =>
+            {
+                ((ListBox)f.Controls.Find("listBoxPreviews", true)[0]).SelectedItem = "Yard";
+                return "OK";
+            }));
+            Assert.True(File.Exists(lpe));
+            Assert.Equal("Show.las", Tabs(form).SelectedTab.Text);
+            Ui.Answer(() => Click(form, "closeToolStripMenuItem"), "No");
+
+            // saving again keeps the previous .lpe as the backup; then the .lpe breaks
+            var seq = new SequenceClass(path);
+            seq.Load();
+            seq.SavePEFile("");
+            File.WriteAllText(lpe, "broken");
+            List<string> shown = Ui.Answer(() => Call(form, "openFile", path), "Yes");
+            Assert.StartsWith("Unable to read: " + lpe, shown.Single());
+            Assert.Equal(1, Tabs(form).TabCount);
+            Assert.True(Get<SequenceClass>(Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"), "m_seq").IsLoaded);
+        }
+
+        [Fact]
+        public void PreviewPlaybackChoicesAreKeptInTheRegistry()
+        {
+            Form1 form = Start();
+            var playback = Get<FormPreviewPlay>(form, "playbackForm");
+            object location = Registry("PlaybackLocation");
+            bool fast = (bool)Registry("FastPlaybackMarker");
+            try
+            {
+                Click(form, "displayPreviewInSeparateWindowToolStripMenuItem");
+                Assert.Equal("SeparateWindow", Registry("PlaybackLocation").ToString());
+                Assert.True(playback.Visible);
+                Click(form, "noPreviewOnPlaybackToolStripMenuItem");
+                Assert.Equal("hidden", Registry("PlaybackLocation").ToString());
+                Assert.False(playback.Visible);
+
+                Call(form, "previewPlaybackToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                Click(form, "fastPlaybackMarkerToolStripMenuItem");
+                Assert.Equal(!fast, (bool)Registry("FastPlaybackMarker"));
+            }
+            finally
+            {
+                Click(form, location.ToString() == "MainWindow" ? "displayPreviewOnMainWindowToolStripMenuItem" : "noPreviewOnPlaybackToolStripMenuItem");
+                if ((bool)Registry("FastPlaybackMarker") != fast)
+                {
+                    Call(form, "previewPlaybackToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                    Click(form, "fastPlaybackMarkerToolStripMenuItem");
+                }
+            }
+        }
+
+        [Fact]
+        public void AboutListsVersionEditionCopyrightAndOpenGL()
+        {
+            Form1 form = Start();
+            string info = null;
+            Ui.Answer(() => Click(form, "aboutToolStripMenuItem"), (Func<Form, string>)(f =>
+            {
+                info = f.Controls.Find("textBoxInfo", true)[0].Text;
+                return "OK";
+            }));
+
+            Assert.Contains("Version 1.0.0", info);
+            Assert.Contains("Demo Edition", info);
+            Assert.Contains("Copyright © 2015-2018", info);
+            Assert.Matches(@"OpenGL version: \d\.\d", info);
+        }
+
+        [Fact]
+        public void F1LooksForTheHelpFile()
+        {
+            Form1 form = Start();
+            var args = new object[] { new Message(), Keys.F1 };
+            List<string> shown = Ui.Answer(() => Assert.True((bool)Call(form, "ProcessCmdKey", args)), "OK");
+            Assert.StartsWith("Cannot locate the help file.", shown.Single());
+        }
+    }
+}

@@ -52,20 +52,41 @@ namespace PixelEditor.Tests
         private static void Select(Form f, params string[] names)
         {
             var list = (ListBox)Field(f, "listBoxProps");
-            list.ClearSelected();
-            foreach (string name in names)
+            for (int i = 0; i < list.Items.Count; i++)
             {
-                list.SetSelected(list.FindStringExact(name), true);
+                list.SetSelected(i, names.Contains(list.Items[i].ToString()));
             }
         }
 
-        /// <summary>Works the open design window, then presses Save.</summary>
-        private static Func<Form, string> Design(Action<Form> work)
+        /// <summary>
+        /// Works the open design window, answering each dialog the work opens with the next answer
+        /// (Mono runs no tick of a timer inside its own tick, so Ui.Answer's timer cannot), then
+        /// presses Save. The texts of the message boxes shown are added to shown.
+        /// </summary>
+        private static Func<Form, string> Design(Action<Form> work, List<string> shown, params object[] answers)
         {
-            return f =>
+            return design =>
             {
                 Ui.Pump(200);
-                work(f);
+                int next = 0;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != design);
+                    if (f == null || f.Tag as string == "answered")
+                    {
+                        return;
+                    }
+                    f.Tag = "answered";
+                    FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    shown.Add(msg != null ? (string)msg.GetValue(f) : f.Text);
+                    object answer = answers[next++];
+                    var button = answer as Func<Form, string> == null ? (string)answer : ((Func<Form, string>)answer)(f);
+                    AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                };
+                timer.Start();
+                work(design);
+                timer.Dispose();
                 return "Save";
             };
         }
@@ -152,6 +173,7 @@ namespace PixelEditor.Tests
             PreviewClass preview = NewPreview();
             PE_SequenceTab_Control tab = OpenTab(null);
 
+            var shown = new List<string>();
             Ui.Answer(tab.ShowDesignView,
                 Design(f =>
                 {
@@ -159,10 +181,12 @@ namespace PixelEditor.Tests
                     Click(f, "newToolStripMenuItem");
                     // A name already in the preview is refused.
                     Click(f, "newToolStripMenuItem");
-                }),
+                }, shown,
                 PropDialog("Bushes", PropStringType.kTraditional, 3, Color.Red, Color.Green),
                 PropDialog("Roofline", PropStringType.kRGB, 25),
-                PropDialog("Roofline", PropStringType.kRGB, 5), "OK");
+                PropDialog("Roofline", PropStringType.kRGB, 5), "OK"));
+
+            Assert.Contains("Unable to add \"Roofline\" (names must be unique)", shown);
 
             Assert.Equal(new[] { "Bushes", "Roofline" }, preview.props.NameList().OrderBy(n => n));
             PropClass bushes = preview.props.FindByName("Bushes");
@@ -184,7 +208,8 @@ namespace PixelEditor.Tests
             preview.props.FindByName("C").AddOffset(0.2f, 0.3f);
             PE_SequenceTab_Control tab = OpenTab(null);
 
-            List<string> shown = Ui.Answer(tab.ShowDesignView,
+            var shown = new List<string>();
+            Ui.Answer(tab.ShowDesignView,
                 Design(f =>
                 {
                     Select(f, "A");
@@ -195,14 +220,14 @@ namespace PixelEditor.Tests
                     Click(f, "deleteToolStripMenuItem");
                     Select(f, "C", "B1");
                     Click(f, "toolStripMenuItemAlignLefts");
-                }),
+                }, shown,
                 PropDialog("A2", PropStringType.kRGB, 7),
                 (Func<Form, string>)(f =>
                 {
                     ((TextBox)f.Controls.Find("textBoxNames", true)[0]).Text = "B1\r\nB2";
                     return "OK";
                 }),
-                "Yes");
+                "Yes"));
 
             Assert.Contains("Are you sure you want to delete \"B\"?", shown);
             Assert.Equal(new[] { "A2", "B1", "B2", "C" }, preview.props.NameList().OrderBy(n => n));
@@ -228,12 +253,12 @@ namespace PixelEditor.Tests
                 {
                     Select(f, "A", "B");
                     Click(f, "createGroupToolStripMenuItem");
-                }),
+                }, new List<string>(),
                 (Func<Form, string>)(f =>
                 {
                     f.Controls.Find("textBoxName", true)[0].Text = "Both";
                     return "Save";
-                }));
+                })));
             PropGroup group = preview.propGroups.FindByName("Both");
             Assert.Equal(new[] { "A", "B" }, group.GetPropList().Select(p => p.Name));
 
@@ -244,7 +269,7 @@ namespace PixelEditor.Tests
                     f.GetType().GetMethod("buttonBackSet_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(f, new object[] { null, EventArgs.Empty });
                     ((TrackBar)Field(f, "trackBarDesignBrightness")).Value = 7;
-                }),
+                }, new List<string>(),
                 (Func<Form, string>)(f =>
                 {
                     foreach (ComboBox c in AllControls(f).OfType<ComboBox>())
@@ -252,7 +277,7 @@ namespace PixelEditor.Tests
                         c.Text = image;
                     }
                     return "Open";
-                }));
+                })));
             Assert.Equal(image, preview.BackgroundFile);
             Assert.Equal(7, preview.Brightness);
 
@@ -338,7 +363,8 @@ namespace PixelEditor.Tests
             // The wait window closes itself once its work is done.
             Func<Form, string> wait = f =>
             {
-                while (f.DialogResult == DialogResult.None)
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (f.Visible && f.DialogResult == DialogResult.None && DateTime.Now < end)
                 {
                     Ui.Pump(20);
                 }

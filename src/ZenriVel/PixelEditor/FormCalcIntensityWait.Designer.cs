@@ -15,9 +15,11 @@ namespace ZenriVel.PixelEditor
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.labelWait = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.buttonCancel = new System.Windows.Forms.Button();
+            this.timerPoll = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // labelWait
@@ -47,6 +49,11 @@ namespace ZenriVel.PixelEditor
             this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Visible = false;
             // 
+            // timerPoll
+            // 
+            this.timerPoll.Interval = 50;
+            this.timerPoll.Tick += new System.EventHandler(this.timerPoll_Tick);
+            // 
             // FormCalcIntensityWait
             // 
             this.ClientSize = new System.Drawing.Size(324, 96);
@@ -65,5 +72,6 @@ namespace ZenriVel.PixelEditor
         private System.Windows.Forms.Label labelWait;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Timer timerPoll;
     }
 }

@@ -20,6 +20,7 @@ namespace ZenriVel.PixelEditor
         private List<SequencePropPE> m_migrationList;
         private List<SequencePropPE> m_removalList;
         private SequenceClass m_seq;
+        private Task m_work;
 
         public FormCalcIntensityWait()
         {
@@ -58,18 +59,23 @@ namespace ZenriVel.PixelEditor
 
         private void FormCalcIntensityWait_Shown(object sender, EventArgs e)
         {
-            Task.Factory.StartNew(DoWork).ContinueWith(t =>
+            m_work = Task.Factory.StartNew(DoWork);
+            timerPoll.Start();
+        }
+
+        /// <summary>Closes the window once the work is done: OK, or Abort with LastErrorMessage set.</summary>
+        private void timerPoll_Tick(object sender, EventArgs e)
+        {
+            if (!m_work.IsCompleted)
             {
-                if (t.IsFaulted)
-                {
-                    LastErrorMessage = t.Exception.GetBaseException().Message;
-                }
-                // Cancel may already have closed the window.
-                if (!IsDisposed && Visible)
-                {
-                    DialogResult = t.IsFaulted ? DialogResult.Abort : DialogResult.OK;
-                }
-            }, TaskScheduler.FromCurrentSynchronizationContext());
+                return;
+            }
+            timerPoll.Stop();
+            if (m_work.IsFaulted)
+            {
+                LastErrorMessage = m_work.Exception.GetBaseException().Message;
+            }
+            DialogResult = m_work.IsFaulted ? DialogResult.Abort : DialogResult.OK;
         }
 
         private void DoWork()

@@ -254,6 +254,9 @@ namespace PixelEditor.Tests
         {
             int failures = 0;
             EventHandler onFailure = (s, e) => Interlocked.Increment(ref failures);
+            // main windows of earlier tests are still subscribed (a closed Form1 never leaves the
+            // static event) and would answer with their message box
+            typeof(CommClient).GetField("ConnectionFailure", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             CommClient.ConnectionFailure += onFailure;
             try
             {

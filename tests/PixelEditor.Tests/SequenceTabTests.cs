@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using OpenTK.Graphics.OpenGL;
 using Xunit;
 using ZenriVel.PixelEditor;
 using ZenriVel.PixelEditor.Core;
@@ -141,6 +142,18 @@ namespace PixelEditor.Tests
             return null;
         }
 
+        /// <summary>How many pixels of the main window's left view show red.</summary>
+        private int RedInLeftView()
+        {
+            var gl = Get<OpenTK.GLControl>(m_form, "glControl1");
+            gl.MakeCurrent();
+            GL.ReadBuffer(ReadBufferMode.Front);
+            GL.PixelStore(PixelStoreParameter.PackAlignment, 1);
+            var rgb = new byte[gl.Width * gl.Height * 3];
+            GL.ReadPixels(0, 0, gl.Width, gl.Height, OpenTK.Graphics.OpenGL.PixelFormat.Rgb, PixelType.UnsignedByte, rgb);
+            return Enumerable.Range(0, rgb.Length / 3).Count(i => rgb[3 * i] > 200 && rgb[3 * i + 1] < 60 && rgb[3 * i + 2] < 60);
+        }
+
         private void WaitForIntensities()
         {
             for (int i = 0; i < 100 && Seq.IntensityDataState != IntensityDataStateEnum.Good; i++)
@@ -220,6 +233,26 @@ namespace PixelEditor.Tests
             var shown = Ui.Answer(() => Drag(45, 1, 45, 1), "OK");
             Assert.Contains("You must choose an effect first by clicking on the Effect button.", shown);
             Assert.Null(EventAt(1, 45));
+        }
+
+        [Fact]
+        public void LeftViewShowsTheCurrentPropsEffectsToCopy()
+        {
+            // Effect... OK picks Solid red on Arch: the left view has no thumbnail yet
+            Ui.Answer(() => Click("buttonEffect"), "OK");
+            Ui.Pump();
+            Assert.Equal(0, RedInLeftView());
+            // On and a drag over Arch's cells from 0:01 to 0:03 add its thumbnail
+            Click("toolStripRadioButtonOn");
+            Drag(105, 0, 295, 0);
+            Ui.Pump(300);
+            Assert.True(RedInLeftView() > 0);
+
+            // right-click on the thumbnail > Copy
+            Call(m_form, "glControl1_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Get<ContextMenuStrip>(m_form, "contextMenuStrip1").Close();
+            Call(m_form, "copyToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal("00^Solid,C1=FF0000", Clipboard.GetText());
         }
 
         [Fact]

@@ -5,7 +5,7 @@ namespace ZenriVel.DotNetShared
 {
     /// <summary>
     /// The program's data folders. They all lie under one base folder: the folder named by the
-    /// environment variable PIXELEDITOR_DATA when it is set, otherwise Documents\Light-O-Rama in
+    /// environment variable PIXELEDITOR_DATA when it is set, otherwise Documents\ZenriVel in
     /// the user's profile. The folders are not created here; Form1_Load creates the ones it needs.
     /// </summary>
     public static class LORPath
@@ -39,7 +39,7 @@ namespace ZenriVel.DotNetShared
                     return Path.GetFullPath(dataFolder);
                 }
                 return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
-                    "Documents", "Light-O-Rama");
+                    "Documents", "ZenriVel");
             }
         }
 

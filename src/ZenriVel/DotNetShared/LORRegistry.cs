@@ -5,7 +5,7 @@ namespace ZenriVel.DotNetShared
     /// </summary>
     public static class LORRegistry
     {
-        private const string PEKeyRoot = @"Software\Light-O-Rama\Pixel Editor";
+        private const string PEKeyRoot = @"Software\ZenriVel\Pixel Editor";
 
         /// <summary>
         /// Returns the path, relative to HKEY_CURRENT_USER, of the Pixel Editor's sub-key

@@ -220,6 +220,36 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
+        public void IntensityDataBehindTheLicenceHoldsTheCalculatedLevels()
+        {
+            Form1 form = Start();
+            string path = MakeSequence("Show.las");
+            Call(form, "openFile", path);
+            Edit(form);
+            Click(form, "saveToolStripMenuItem");
+
+            // the licence refuses the menu item; what lies behind it is the tab's own writer, which
+            // waits for the calculation first
+            Func<Form, string> waitOrOK = f => f is FormCalcIntensityWait ? "" : "OK";
+            List<string> shown = Ui.Answer(() => Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl").WriteIntensityFile(), waitOrOK, waitOrOK);
+            string pei = Path.ChangeExtension(path, "pei");
+            Assert.Equal("Intensity data saved to:\n\n" + pei, shown.Last());
+            using (var reader = new BinaryReader(File.OpenRead(pei)))
+            {
+                Assert.Equal("PEI1", new string(reader.ReadChars(4)));
+                Assert.Equal(50, reader.ReadInt32());
+                int ticks = reader.ReadInt32();
+                Assert.Equal(200, ticks);
+                Assert.True(reader.ReadInt32() > 0);
+                reader.ReadBytes(4 + 4 + 1 + 2);
+                byte[] first = reader.ReadBytes(ticks);
+                // Solid red from 0 to 1 s on the first (red) channel, then off
+                Assert.Equal(255, first[0]);
+                Assert.Equal(0, first[ticks - 1]);
+            }
+        }
+
+        [Fact]
         public void OpenAsksForAPreviewOrRestoresTheBackup()
         {
             Form1 form = Start();

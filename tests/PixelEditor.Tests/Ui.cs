@@ -16,8 +16,8 @@ namespace PixelEditor.Tests
     {
         /// <summary>
         /// Runs the action on this (UI) thread; each modal window it opens gets the next answer: a
-        /// button's text ("Yes", "OK" …), or a function that works the window and returns the
-        /// button text to press (null closes it). Returns the texts (message or title) shown.
+        /// button's text ("Yes", "OK" …; "" leaves a window that closes itself alone), or a function
+        /// that works the window and returns the button text to press (null closes it). Returns the texts (message or title) shown.
         /// </summary>
         public static List<string> Answer(Action action, params object[] answers)
         {
@@ -38,6 +38,8 @@ namespace PixelEditor.Tests
                     object answer = next < answers.Length ? answers[next++] : null;
                     var work = answer as Func<Form, string>;
                     string button = work != null ? work(f) : answer as string;
+                    if (button == string.Empty)
+                        continue;
                     Button b = button == null ? null : FindButton(f, button);
                     if (b != null)
                         b.PerformClick();

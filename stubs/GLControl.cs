@@ -156,7 +156,14 @@ namespace OpenTK
         protected override void OnResize(EventArgs e)
         {
             if (m_context != null)
+            {
                 m_context.Update(m_windowInfo);
+                // Mesa's software drivers read the window's size again only after a native swap:
+                // without one the next frame is drawn at the old size (at first the 1x1 window
+                // the context was made on) and is lost.
+                MakeCurrent();
+                m_context.SwapBuffers();
+            }
             base.OnResize(e);
         }
 

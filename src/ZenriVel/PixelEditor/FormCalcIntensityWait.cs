@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZenriVel.PixelEditor.Core;
+using ZenriVel.PixelEditor.Effects;
 
 namespace ZenriVel.PixelEditor
 {
@@ -118,7 +119,7 @@ namespace ZenriVel.PixelEditor
                     track = tracks.Count < seqProp.EventTrackCount ? seqProp.GetEventTrackPE(tracks.Count) : seqProp.AddEventTrack();
                     tracks.Add(color, track);
                 }
-                string hex = color.R.ToString("X2") + color.G.ToString("X2") + color.B.ToString("X2");
+                string hex = EffectBaseClass.ColorToHex(color);
                 for (int i = 0; i < row.EventCount; i++)
                 {
                     string effect;

@@ -28,7 +28,6 @@ namespace ZenriVel.PixelEditor
             }
             SharedObjects.Save();
             LoadGridProps();
-            glControlGrid.Invalidate();
             m_glLeft.Invalidate();
             m_glRight.Invalidate();
         }

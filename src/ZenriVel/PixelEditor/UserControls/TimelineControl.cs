@@ -86,12 +86,6 @@ namespace ZenriVel.PixelEditor.UserControls
             }
         }
 
-        /// <summary>True once a music file's waveform has been read.</summary>
-        public bool HasWaveform
-        {
-            get { return m_Peaks != null; }
-        }
-
         /// <summary>Reads the music's waveform in the background (null or an unreadable file: none).</summary>
         public void LoadMedia(string mediaFile)
         {
@@ -291,7 +285,7 @@ namespace ZenriVel.PixelEditor.UserControls
         }
 
         /// <summary>m:ss, with hundredths when the labels are closer than a second.</summary>
-        private static string FormatTime(int cs, bool hundredths)
+        internal static string FormatTime(int cs, bool hundredths)
         {
             string text = (cs / 6000) + ":" + (cs / 100 % 60).ToString("00");
             return hundredths ? text + "." + (cs % 100).ToString("00") : text;

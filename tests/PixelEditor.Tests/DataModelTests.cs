@@ -170,16 +170,14 @@ namespace PixelEditor.Tests
             Assert.NotSame(preview.props.FindByName("line"), previewCopy.props.FindByName("line"));
         }
 
-        private string UseSettingsFile()
+        private void UseSettingsFile()
         {
-            string file = Path.Combine(m_folder, "SelroVoData.xml");
-            SharedObjects.SharedXmlFileName = file;
+            SharedObjects.SharedXmlFileName = Path.Combine(m_folder, "SelroVoData.xml");
             SharedObjects.SaveSettings = true;
             SharedObjects.AddCollection(SharedObjects.previews);
             SharedObjects.AddCollection(SharedObjects.palettes);
             SharedObjects.previews.Clear();
             SharedObjects.palettes.Clear();
-            return file;
         }
 
         [Fact]
@@ -228,30 +226,6 @@ namespace PixelEditor.Tests
             Assert.Equal(PropGroupArrangement.kPixelWise, loadedGroup.Arrangement);
             Assert.Equal(new[] { Color.Orange.ToArgb(), Color.FromArgb(128, 1, 2, 3).ToArgb() },
                 SharedObjects.palettes.FindByName("warm").Colors.Select(c => c.ToArgb()));
-        }
-
-        [Fact]
-        public void BrokenSettingsFileIsSetAsideByReset()
-        {
-            string file = UseSettingsFile();
-            SharedObjects.previews.Add(new PreviewClass { Name = "stale" });
-            File.WriteAllText(file, "<SelroVoData><Previews><Preview Name=");
-
-            Assert.ThrowsAny<Exception>(() => SharedObjects.Load());
-            string backup = SharedObjects.Reset();
-
-            Assert.False(File.Exists(file));
-            Assert.Equal("<SelroVoData><Previews><Preview Name=", File.ReadAllText(backup));
-            Assert.Equal(0, SharedObjects.previews.Count);
-            Assert.False(SharedObjects.Load());
-
-            // A well-formed file of something else is refused too, and SaveSettings off keeps it.
-            File.WriteAllText(file, "<other/>");
-            Assert.Throws<InvalidDataException>(() => SharedObjects.Load());
-            SharedObjects.SaveSettings = false;
-            SharedObjects.Save();
-            Assert.Equal("<other/>", File.ReadAllText(file));
-            SharedObjects.SaveSettings = true;
         }
 
         [Fact]

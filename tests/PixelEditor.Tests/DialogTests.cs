@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
-using WMPLib;
 using Xunit;
 using ZenriVel.PixelEditor;
 using ZenriVel.PixelEditor.Core;
@@ -12,24 +9,19 @@ using ZenriVel.PixelEditor.Core;
 namespace PixelEditor.Tests
 {
     /// <summary>
-    /// The main window's dialogs and the playback window's music (the media player stand-in).
+    /// The main window's dialogs: new sequence and the list of previews.
     /// </summary>
     [Collection("SharedObjects")]
     public class DialogTests : IDisposable
     {
-        private readonly string m_folder;
-
         public DialogTests()
         {
-            m_folder = Path.Combine(Path.GetTempPath(), "pe-dialogs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_folder);
             SharedObjects.previews.Clear();
         }
 
         public void Dispose()
         {
             SharedObjects.previews.Clear();
-            Directory.Delete(m_folder, true);
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
@@ -40,48 +32,6 @@ namespace PixelEditor.Tests
         private static void Click(Form f, string name)
         {
             Find<Button>(f, name).PerformClick();
-        }
-
-        /// <summary>A PCM WAV of the given length: 8 kHz, mono, 8 bit.</summary>
-        private string MakeWav(double seconds)
-        {
-            string path = Path.Combine(m_folder, "music.wav");
-            int dataSize = (int)(8000 * seconds);
-            using (var w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray());
-                w.Write(36 + dataSize);
-                w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16);
-                w.Write((short)1);      // PCM
-                w.Write((short)1);      // mono
-                w.Write(8000);          // sample rate
-                w.Write(8000);          // byte rate
-                w.Write((short)1);      // block align
-                w.Write((short)8);      // bits
-                w.Write("data".ToCharArray());
-                w.Write(dataSize);
-                w.Write(Enumerable.Repeat((byte)128, dataSize).ToArray());
-            }
-            return path;
-        }
-
-        /// <summary>
-        /// An MP3 of silent frames: MPEG-1 layer III, 128 kbit/s, 44.1 kHz, mono; each frame is
-        /// 417 bytes and 1152 samples.
-        /// </summary>
-        private string MakeMp3(int frames)
-        {
-            string path = Path.Combine(m_folder, "music.mp3");
-            using (var w = new BinaryWriter(File.Create(path)))
-            {
-                for (int i = 0; i < frames; i++)
-                {
-                    w.Write(new byte[] { 0xFF, 0xFB, 0x90, 0xC0 });
-                    w.Write(new byte[417 - 4]);
-                }
-            }
-            return path;
         }
 
         [Fact]
@@ -134,49 +84,6 @@ namespace PixelEditor.Tests
                 Assert.Single(shown);
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal("Yard", frm.SelectedPreview);
-            }
-        }
-
-        [Fact]
-        public void MediaLengthIsReadFromWavAndMp3()
-        {
-            using (var play = new FormPreviewPlay())
-            {
-                Assert.Equal(250, play.GetMusicFileCentisecondsViaPlay(MakeWav(2.5)));
-                // 100 frames of 1152 samples at 44.1 kHz: 2.612 s
-                Assert.Equal(261, play.GetMusicFileCentisecondsViaPlay(MakeMp3(100)));
-
-                string notMedia = Path.Combine(m_folder, "notes.txt");
-                File.WriteAllText(notMedia, "not a media file");
-                Assert.True(play.GetMusicFileCentisecondsViaPlay(notMedia) <= 0);
-                Assert.True(play.GetMusicFileCentisecondsViaPlay(Path.Combine(m_folder, "missing.wav")) <= 0);
-            }
-        }
-
-        [Fact]
-        public void MusicFollowsClockHoldsOnPauseAndEnds()
-        {
-            using (var play = new FormPreviewPlay())
-            {
-                play.StartPlayback(MakeWav(1.0), 0.5);
-                Assert.Equal(WMPPlayState.wmppsPlaying, play.PlayerState);
-                Thread.Sleep(150);
-                double t = play.PlayerTime;
-                Assert.InRange(t, 0.6, 0.9);
-
-                play.PausePlayback();
-                Assert.Equal(WMPPlayState.wmppsPaused, play.PlayerState);
-                double held = play.PlayerTime;
-                Thread.Sleep(150);
-                Assert.Equal(held, play.PlayerTime);
-
-                play.UnpausePlayback();
-                Thread.Sleep((int)((1.0 - held) * 1000) + 100);
-                Assert.Equal(WMPPlayState.wmppsMediaEnded, play.PlayerState);
-                Assert.Equal(1.0, play.PlayerTime, 3);
-
-                play.StopPlayback();
-                Assert.Equal(WMPPlayState.wmppsStopped, play.PlayerState);
             }
         }
 

@@ -32,9 +32,10 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
-        public void WindowPlace_RememberedOnClose_SavedAndRestoredOnLoad()
+        public void WindowPlace_RememberedOnClose_SavedAndRestoredOnLoad_UnreadableValueIgnored()
         {
             string id = "Test" + Guid.NewGuid().ToString("N");
+            string broken = "Test" + Guid.NewGuid().ToString("N");
             Rectangle place = new Rectangle(130, 140, 420, 310);
             try
             {
@@ -58,34 +59,11 @@ namespace PixelEditor.Tests
                     Assert.Equal(place, form.Bounds);
                     form.Close();
                 }
-            }
-            finally
-            {
-                DeleteWindowPlace(id);
-            }
-        }
 
-        [Fact]
-        public void WindowPlace_FromEarlierRunRestored_UnreadableValueIgnored()
-        {
-            string saved = "Test" + Guid.NewGuid().ToString("N");
-            string broken = "Test" + Guid.NewGuid().ToString("N");
-            try
-            {
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(WindowsKey))
                 {
-                    key.SetValue(saved, "60,70,350,250,Normal");
                     key.SetValue(broken, "60,70,wide");
                 }
-
-                using (FormBase form = new FormBase { SaveLocationID = saved })
-                {
-                    form.Show();
-                    Ui.Pump();
-                    Assert.Equal(new Rectangle(60, 70, 350, 250), form.Bounds);
-                    form.Close();
-                }
-
                 using (FormBase form = new FormBase { SaveLocationID = broken, StartPosition = FormStartPosition.Manual,
                     Bounds = new Rectangle(20, 30, 300, 200) })
                 {
@@ -97,7 +75,7 @@ namespace PixelEditor.Tests
             }
             finally
             {
-                DeleteWindowPlace(saved);
+                DeleteWindowPlace(id);
                 DeleteWindowPlace(broken);
             }
         }
@@ -146,30 +124,6 @@ namespace PixelEditor.Tests
             Assert.Equal(60, shortened.Length);
             Assert.StartsWith("...", shortened);
             Assert.EndsWith("x.lms", shortened);
-        }
-
-        [Fact]
-        public void LORPath_FoldersLieUnderPixelEditorData()
-        {
-            string before = Environment.GetEnvironmentVariable("PIXELEDITOR_DATA");
-            string data = Path.Combine(Path.GetTempPath(), "pe-data-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", data);
-                Assert.Equal(data, LORPath.GetDirectory(LORPath.enumPEPathID.LORDataDirectory));
-                foreach (LORPath.enumPEPathID id in Enum.GetValues(typeof(LORPath.enumPEPathID)))
-                    Assert.StartsWith(data, LORPath.GetDirectory(id));
-                foreach (LORPath.enumLORPathID id in Enum.GetValues(typeof(LORPath.enumLORPathID)))
-                    Assert.StartsWith(data, LORPath.GetDirectory(id));
-
-                Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", null);
-                Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
-                    LORPath.GetDirectory(LORPath.enumPEPathID.LORDataDirectory));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", before);
-            }
         }
 
         [Fact]

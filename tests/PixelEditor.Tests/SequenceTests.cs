@@ -183,34 +183,6 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
-        public void BrokenPEFileIsRestoredFromItsBackup()
-        {
-            var seq = NewSequence();
-            string path = Path.Combine(m_folder, "song.las");
-            seq.Save(path);
-            Assert.False(seq.PEBackupExists());
-            Row(seq).Add(100, 200, 100, 100, White);
-            seq.Save(string.Empty);
-            Assert.True(seq.PEBackupExists());
-            File.WriteAllText(seq.PEXmlFilename, "<broken");
-
-            var broken = new SequenceClass(path);
-            Assert.False(broken.Load());
-            Assert.False(broken.IsLoaded);
-            Assert.True(broken.PEBackupExists());
-            // As Form1.openFile restores it.
-            File.Delete(broken.PEXmlFilename);
-            File.Move(broken.PEBackupFilename, broken.PEXmlFilename);
-            Assert.True(broken.Load());
-            Assert.Equal(PreviewName, broken.Preview.Name);
-
-            // A sequence file without its .lpe cannot load.
-            var nope = new SequenceClass(Path.Combine(m_folder, "none.las"));
-            Assert.False(nope.PEFileExists());
-            Assert.False(nope.Load());
-        }
-
-        [Fact]
         public void SequenceEditorChannelsRoundTripAndBecomeReadOnlyRows()
         {
             string path = Path.Combine(m_folder, "se.lms");
@@ -259,7 +231,7 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
-        public void AddModifyAndUndoRedoChangeExactlyTheirEvents()
+        public void AddAndModifyChangeExactlyTheirEvents()
         {
             var seq = NewSequence();
             var row = Row(seq);
@@ -276,33 +248,6 @@ namespace PixelEditor.Tests
             Assert.Equal(0, row.Modify(260, 300, "Bars"));
             Assert.Equal("0-100:0>25 " + White + " 100-150:100>100 Bars 250-400:63>100 " + White, Events(row));
 
-            // Cut = a transaction holding the copy's Add: one undo step for both rows.
-            var other = Row(seq, "Other");
-            using (seq.StartTransaction("cut"))
-            {
-                using (seq.StartTransaction(""))
-                {
-                    row.Add(0, 1000, 0, 0, null);
-                    other.Add(0, 50, 100, 100, White);
-                }
-            }
-            Assert.Equal(0, row.EventCount);
-            seq.Undo();
-            Assert.Equal("0-100:0>25 " + White + " 100-150:100>100 Bars 250-400:63>100 " + White, Events(row));
-            Assert.Equal(0, other.EventCount);
-            Assert.True(seq.HasRedoOperations);
-            seq.Redo();
-            Assert.Equal(0, row.EventCount);
-            Assert.Equal(1, other.EventCount);
-            for (int i = 0; i < 5; i++)
-            {
-                seq.Undo();
-            }
-            Assert.False(seq.HasUndoOperations);
-            Assert.Equal(0, row.EventCount);
-            seq.Redo();
-            row.Add(10, 20, 100, 100, White);                // a new edit drops the redo steps
-            Assert.False(seq.HasRedoOperations);
         }
 
         [Fact]

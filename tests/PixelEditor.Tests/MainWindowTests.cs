@@ -8,6 +8,7 @@ using Xunit;
 using ZenriVel.DotNetShared;
 using ZenriVel.PixelEditor;
 using ZenriVel.PixelEditor.Core;
+using ZenriVel.PixelEditor.UserControls;
 
 namespace PixelEditor.Tests
 {
@@ -107,6 +108,30 @@ namespace PixelEditor.Tests
             seq.Create("Yard", 1000, "", 10, false, null);
             seq.Save(path);
             seq.Dispose();
+            return path;
+        }
+
+        /// <summary>A PCM WAV of the given length: 8 kHz, mono, 8 bit.</summary>
+        private string MakeWav(double seconds)
+        {
+            string path = Path.Combine(m_data, "music.wav");
+            int dataSize = (int)(8000 * seconds);
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray());
+                w.Write(36 + dataSize);
+                w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16);
+                w.Write((short)1);      // PCM
+                w.Write((short)1);      // mono
+                w.Write(8000);          // sample rate
+                w.Write(8000);          // byte rate
+                w.Write((short)1);      // block align
+                w.Write((short)8);      // bits
+                w.Write("data".ToCharArray());
+                w.Write(dataSize);
+                w.Write(Enumerable.Repeat((byte)128, dataSize).ToArray());
+            }
             return path;
         }
 
@@ -275,6 +300,117 @@ namespace PixelEditor.Tests
             Assert.StartsWith("Unable to read: " + lpe, shown.Single());
             Assert.Equal(1, Tabs(form).TabCount);
             Assert.True(Get<SequenceClass>(Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"), "m_seq").IsLoaded);
+        }
+
+        [Fact]
+        public void NewMusicalSequenceTakesItsLengthFromTheMedia()
+        {
+            Form1 form = Start();
+            SharedObjects.previews.Add(new PreviewClass { Name = "Yard" });
+            // the open-file window: the file name typed, then Open
+            Func<string, Func<Form, string>> pick = file => f =>
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                return "Open";
+            };
+
+            List<string> shown = Ui.Answer(() => Click(form, "newMusicalSequenceToolStripMenuItem"), pick(MakeWav(2.5)), "OK");
+            Assert.Equal("New Musical Sequence", shown[1]);
+            Assert.Equal("music.lms *", Tabs(form).SelectedTab.Text);
+            var tab = Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl");
+            Assert.Equal(250, Get<TimelineControl>(tab, "timelineControl").TotalCentiseconds);
+            Assert.Equal(1, tab.WaveformHeight);
+
+            string notMedia = Path.Combine(m_data, "notes.txt");
+            File.WriteAllText(notMedia, "not a media file");
+            shown = Ui.Answer(() => Click(form, "newMusicalSequenceToolStripMenuItem"), pick(notMedia), "OK");
+            Assert.Equal("Cannot get the total time of the media file", shown[1]);
+            Assert.Equal(1, Tabs(form).TabCount);
+        }
+
+        [Fact]
+        public void ExitWithAnUnsavedTabCancelledKeepsTheProgram()
+        {
+            Form1 form = Start();
+            Call(form, "openFile", MakeSequence("Show.las"));
+            Edit(form);
+
+            List<string> shown = Ui.Answer(() => Click(form, "exitToolStripMenuItem"), "Cancel");
+            Assert.Equal("Save changes to \"Show.las\" before closing?", shown.Single());
+            Assert.False(form.IsDisposed);
+            Assert.True(form.Visible);
+            Assert.Equal("Show.las *", Tabs(form).SelectedTab.Text);
+        }
+
+        [Fact]
+        public void SaveAsPreferenceSuffixNamesTheCopy()
+        {
+            Form1 form = Start();
+            string path = MakeSequence("Show.las");
+            Call(form, "openFile", path);
+            string before = (string)Registry("SaveAsSuffix");
+            Func<string, string, Func<Form, string>> suffix = (text, button) => f =>
+            {
+                f.Controls.Find("textBoxSuffix", true)[0].Text = text;
+                return button;
+            };
+            try
+            {
+                Ui.Answer(() => Click(form, "saveAsToolStripMenuItem"), suffix(" v2", "OK"));
+                Ui.Answer(() => Click(form, "saveAsToolStripMenuItem"), suffix(" v3", "Cancel"));
+                Click(form, "saveCopyToolStripMenuItem");
+                Assert.Equal(new[] { "Show v2.las", "Show.las" }, Directory.GetFiles(Path.GetDirectoryName(path), "*.las").Select(Path.GetFileName).OrderBy(n => n));
+            }
+            finally
+            {
+                Ui.Answer(() => Click(form, "saveAsToolStripMenuItem"), suffix(before, "OK"));
+            }
+        }
+
+        [Fact]
+        public void ManagePreviewsNewAndEditNameThePreviewInTheDesignWindow()
+        {
+            Form1 form = Start();
+            SharedObjects.previews.Add(new PreviewClass { Name = "Yard" });
+            Func<string, Func<Form, string>> design = name => f =>
+            {
+                f.Controls.Find("textBoxName", true)[0].Text = name;
+                return "Save";
+            };
+            var titles = new List<string>();
+            object selected = null;
+
+            Ui.Answer(() => Click(form, "managePreviewsToolStripMenuItem"), (Func<Form, string>)(f =>
+            {
+                Func<string, Button> button = name => (Button)f.Controls.Find(name, true)[0];
+                // a name another preview has gets a number
+                titles.AddRange(Ui.Answer(() => button("buttonNew").PerformClick(), design("Yard")));
+                selected = ((ListBox)f.Controls.Find("listBoxPreviews", true)[0]).SelectedItem;
+                titles.AddRange(Ui.Answer(() => button("buttonEdit").PerformClick(), design("Porch")));
+                return "Close";
+            }));
+
+            Assert.Equal(new[] { "Preview Design - New Preview", "Preview Design - Yard (2)" }, titles);
+            Assert.Equal("Yard (2)", selected);
+            Assert.Equal(new[] { "Yard", "Porch" }, SharedObjects.previews.NameList());
+            Assert.Contains("Porch", File.ReadAllText(SettingsFile));
+        }
+
+        [Fact]
+        public void EffectGeneratorMakesTheEffectChosenInItsControls()
+        {
+            Form1 form = Start();
+            Ui.Answer(() => Click(form, "effectGeneratorToolStripMenuItem"), (Func<Form, string>)(f =>
+            {
+                ((ComboBox)f.Controls.Find("comboBoxEffect", true)[0]).SelectedItem = "Bars";
+                var parameters = (TableLayoutPanel)f.Controls.Find("tableLayoutPanelParms", true)[0];
+                // rows: Speed, BarCount, Direction
+                ((NumericUpDown)parameters.GetControlFromPosition(1, 1)).Value = 3;
+                ((ComboBox)parameters.GetControlFromPosition(1, 2)).SelectedItem = "left";
+                return "OK";
+            }));
+
+            Assert.StartsWith("Bars,Speed=10,BarCount=3,Direction=2,C1=", Get<FormEffectGenerator>(form, "effectDialog").GetEffectString());
         }
 
         [Fact]

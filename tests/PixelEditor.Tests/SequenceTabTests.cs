@@ -182,6 +182,14 @@ namespace PixelEditor.Tests
             Assert.True(timeline.Height > 22);
             Assert.Equal(timeline.Height, C<Panel>("panelPropsHeader").Height);
             Assert.Equal(C<Control>("glControlGrid").Height, C<Panel>("panelList").Height);
+            Call(m_form, "sizeWaveformToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+            Assert.Equal(new[] { false, false, true, false },
+                new[] { "hide", "small", "medium", "large" }.Select(n => Get<ToolStripMenuItem>(m_form, n + "ToolStripMenuItem").Checked));
+            // Waveform > Hide: back to the ruler alone
+            Call(m_form, "hideToolStripMenuItem_Click", null, EventArgs.Empty);
+            Ui.Pump();
+            Assert.Equal(22, timeline.Height);
+            Assert.Equal(22, C<Panel>("panelPropsHeader").Height);
         }
 
         [Fact]
@@ -287,16 +295,25 @@ namespace PixelEditor.Tests
         [Fact]
         public void UndoAndRedoRevertAndRepeatAnEdit()
         {
+            const string FadeUp = "10-20 0-100 Solid,C1=0000FF";
             Call(m_tab, "PlayEffect", "Solid,C1=0000FF");
-            Drag(15, 1, 15, 1);
+            Drag(15, 0, 15, 1);
             m_tab.ProcessKey(Keys.U);
-            Assert.Equal("10-20 0-100 Solid,C1=0000FF", EventAt(1, 15));
+            Assert.Equal(FadeUp, EventAt(1, 15));
             m_tab.ProcessKey(Keys.Z | Keys.Control);
             Assert.Null(EventAt(1, 15));
             Click("toolStripButtonRedo");
-            Assert.Equal("10-20 0-100 Solid,C1=0000FF", EventAt(1, 15));
+            Assert.Equal(FadeUp, EventAt(1, 15));
+
+            // a cut of two rows is one step; a new edit drops the steps left to redo
+            Click("cutToolStripButton");
+            Assert.Null(EventAt(0, 15));
             Click("toolStripButtonUndo");
-            Assert.Null(EventAt(1, 15));
+            Assert.Equal(new[] { FadeUp, FadeUp }, new[] { EventAt(0, 15), EventAt(1, 15) });
+            Drag(55, 2, 55, 2);
+            m_tab.ProcessKey(Keys.N);
+            Click("toolStripButtonRedo");
+            Assert.Equal(new[] { FadeUp, FadeUp }, new[] { EventAt(0, 15), EventAt(1, 15) });
         }
 
         [Fact]
@@ -365,7 +382,7 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
-        public void PropViewsKeepTheirRowSets()
+        public void PropViewsKeepAndUpdateTheirRowSets()
         {
             var views = C<ToolStripComboBox>("toolStripComboBoxPropView");
             Seq.SeqPropList.First(sp => sp.PropOrGroup.Name == "Tree").Rank = 0;
@@ -381,8 +398,114 @@ namespace PixelEditor.Tests
             views.SelectedItem = "No tree";
             Assert.Equal(new[] { "Arch", "Roof" }, Rows.Items.Cast<object>().Select(r => r.ToString()));
 
+            // Update View keeps the rows now shown; the default view can't be updated
+            Seq.SeqPropList.First(sp => sp.PropOrGroup.Name == "Roof").Rank = 0;
+            Click("updateViewToolStripMenuItem");
+            views.SelectedIndex = 0;
+            var shown = Ui.Answer(() => Click("updateViewToolStripMenuItem"), "OK");
+            Assert.Equal(new[] { "Cannot update the default prop view" }, shown);
+            views.SelectedItem = "No tree";
+            Assert.Equal(new[] { "Arch" }, Rows.Items.Cast<object>().Select(r => r.ToString()));
+
             Click("deleteViewToolStripMenuItem");
             Assert.Equal(new object[] { views.Items[0] }, views.Items.Cast<object>());
+        }
+
+        [Fact]
+        public void SelectEffectTakesTheEffectUnderTheSelection()
+        {
+            Call(m_tab, "PlayEffect", "Solid,C1=FF0000");
+            Click("toolStripRadioButtonOn");
+            Drag(105, 0, 295, 0);
+            Click("toolStripRadioButtonSelect");
+            Call(m_tab, "PlayEffect", "Solid,C1=00FF00");
+
+            Drag(205, 0, 205, 0);
+            Click("toolStripMenuItemSelectEffect");
+            Assert.Equal("100..300 rows 0..0", Selection);
+            Assert.Equal("Solid,C1=FF0000", C<string>("m_CurrentEffectString"));
+            var description = C<ToolStripLabel>("toolStripLabelEffectDescription");
+            Assert.EndsWith(" on Arch", description.Text);
+
+            // nothing under the selection: no effect
+            Drag(405, 0, 405, 0);
+            Click("toolStripMenuItemSelectEffect");
+            Assert.Equal("No Effect Selected", description.Text);
+        }
+
+        [Fact]
+        public void PlayFromHereToHereAndVisiblePlayTheirRange()
+        {
+            WaitForIntensities();
+            // scrolled to the middle: 30 s on, at 1 px a centisecond; 5 cs a tick
+            var scroll = C<HScrollBar>("hScrollBar1");
+            Call(m_tab, "hScrollBar1_Scroll", scroll, new ScrollEventArgs(ScrollEventType.ThumbPosition, 50000));
+            int end = (3000 + C<TimelineControl>("timelineControl").Width) / 5;
+            Func<string, string> played = item =>
+            {
+                Click("stopToolStripMenuItem");
+                Click(item);
+                return C<int>("m_CurrentTick") + ".." + C<int>("m_EndTick");
+            };
+
+            Assert.Equal("600..1200", played("toolStripButtonPlayFromHere"));
+            Assert.Equal("0.." + end, played("toolStripButtonPlayToHere"));
+            Assert.Equal("600.." + end, played("toolStripButtonPlayVisible"));
+            // the grid's Play Visible plays the selected row's prop alone
+            Rows.SelectedIndex = 1;
+            Assert.Equal("600.." + end, played("playVisibleToolStripMenuItem"));
+            Assert.Equal("Tree", m_tab.PlayItem.PropOrGroup.Name);
+            Click("stopToolStripMenuItem");
+        }
+
+        [Fact]
+        public void AssignPreviewShowsTheNewPreviewsRows()
+        {
+            var porch = new PreviewClass { Name = "Porch" };
+            porch.props.Add(new PropClass { Name = "Door" });
+            SharedObjects.previews.Add(porch);
+            Action assign = () => Call(m_form, "assignPreviewToSequenceToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Ui.Answer(assign, "Cancel");
+            Assert.Equal(3, Rows.Items.Count);
+            Ui.Answer(assign, (Func<Form, string>)(f =>
+            {
+                ((ListBox)f.Controls.Find("listBoxPreviews", true)[0]).SelectedItem = "Porch";
+                return "OK";
+            }));
+            Assert.Equal(new[] { "Door" }, Rows.Items.Cast<object>().Select(r => r.ToString()));
+            Assert.Equal("Porch", Seq.Preview.Name);
+        }
+
+        [Fact]
+        public void PreviewInformationAndFileReferencesListThePropsAndFiles()
+        {
+            string picture = Path.Combine(m_data, "house.png");
+            File.WriteAllText(picture, "");
+            Seq.Preview.BackgroundFile = picture;
+            Func<Form, string, string[]> rows = (f, list) => ((ListView)f.Controls.Find(list, true)[0]).Items.Cast<ListViewItem>()
+                .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))).ToArray();
+            string summary = null;
+            string[] props = null, files = null;
+
+            Ui.Answer(() =>
+            {
+                Call(m_form, "previewInformationToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(m_form, "fileReferencesToolStripMenuItem_Click", null, EventArgs.Empty);
+            }, (Func<Form, string>)(f =>
+            {
+                summary = f.Controls.Find("labelSummary", true)[0].Text;
+                props = rows(f, "listViewProps");
+                return "OK";
+            }), (Func<Form, string>)(f =>
+            {
+                files = rows(f, "listViewFiles");
+                return "OK";
+            }));
+
+            Assert.Contains("Preview: Yard\r\nBackground image: " + picture, summary);
+            Assert.Equal(new[] { "Arch", "Tree", "Roof" }, props.Select(r => r.Split('|')[0]));
+            Assert.Equal(new[] { "Background picture|" + picture + "|Found" }, files);
         }
 
         [Fact]

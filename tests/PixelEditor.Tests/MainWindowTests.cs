@@ -343,6 +343,28 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
+        public void CloseWithTheFocusInTheGridKeepsTheProgramAndTheOtherTab()
+        {
+            Form1 form = Start();
+            Call(form, "openFile", MakeSequence("Show.las"));
+            Call(form, "openFile", MakeSequence("Two.las"));
+            Action closeFromGrid = () =>
+            {
+                // as a click selects it
+                Call(Get<Control>(Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"), "glControlGrid"), "Select", true, true);
+                Click(form, "closeToolStripMenuItem");
+            };
+
+            closeFromGrid();
+            Assert.Equal("Show.las", Tabs(form).SelectedTab.Text);
+            Edit(form);
+            Assert.Equal("Show.las *", Tabs(form).SelectedTab.Text);
+            Ui.Answer(closeFromGrid, "No");
+            Assert.Equal(0, Tabs(form).TabCount);
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
         public void SaveAsPreferenceSuffixNamesTheCopy()
         {
             Form1 form = Start();

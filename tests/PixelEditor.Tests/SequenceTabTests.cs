@@ -509,6 +509,28 @@ namespace PixelEditor.Tests
         }
 
         [Fact]
+        public void GridTipShowsAndHidesWithoutTakingTheKeyboard()
+        {
+            var grid = C<Control>("glControlGrid");
+            var tip = C<ZenriVel.PixelEditor.Tabs.GridTooltipForm>("m_TooltipForm");
+            Drag(55, 1, 55, 1);
+            Assert.True(grid.Focused);
+
+            // the mouse rests on Tree until the tip shows, then moves on
+            for (int i = 0; i < 8; i++)
+            {
+                Call(m_tab, "timerGridTip_Tick", null, EventArgs.Empty);
+            }
+            Assert.True(tip.Visible);
+            Assert.StartsWith("Tree", tip.TipText);
+            Assert.True(grid.Focused);
+            Mouse("glControlGrid_MouseMove", MouseButtons.None, 85, 1);
+            Call(m_tab, "timerGridTip_Tick", null, EventArgs.Empty);
+            Assert.False(tip.Visible);
+            Assert.True(grid.Focused);
+        }
+
+        [Fact]
         public void ZoomChangesTheVisibleSpan()
         {
             var timeline = C<TimelineControl>("timelineControl");

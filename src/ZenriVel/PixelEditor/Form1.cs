@@ -930,6 +930,9 @@ namespace ZenriVel.PixelEditor
                     // sets null when none are left.
                     CurrentSeqTabCtl = null;
                     var tab = tabControlSeq.SelectedTab;
+                    // Under Mono the focus would otherwise leave the removed page while the tab
+                    // control's selection is out of date, which throws.
+                    tabControlSeq.Focus();
                     tabControlSeq.TabPages.Remove(tab);
                     tab.Dispose();
                     // Rebuilt so the closed file can appear again in the recent list.

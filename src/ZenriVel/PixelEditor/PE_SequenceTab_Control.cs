@@ -548,6 +548,8 @@ namespace ZenriVel.PixelEditor
 	    private void glControlGrid_MouseDown(object sender, MouseEventArgs e)
 	    {
 		    HideTooltip();
+		    // Under Mono the focus does not come back by itself after a dialog: a click gives it.
+		    glControlGrid.Focus();
 		    if (timelineControl == null)
 		    {
 			    return;

@@ -1,11 +1,12 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ZenriVel.PixelEditor.Tabs
 {
     /// <summary>
     /// The sequence grid's hover tip: a small borderless window that tells what lies under the
-    /// mouse. It never takes the focus from the main window.
+    /// mouse. It never keeps the focus from the main window.
     /// </summary>
     public class GridTooltipForm : Form
     {
@@ -44,7 +45,16 @@ namespace ZenriVel.PixelEditor.Tabs
             Location = screenLocation;
             if (!Visible)
             {
+                // Mono gives a shown form the focus whatever ShowWithoutActivation says: hand it
+                // back to the control that had it.
+                Control focused = (Control)owner;
+                Control inner;
+                while ((inner = focused.Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus)) != null)
+                {
+                    focused = inner;
+                }
                 Show(owner);
+                focused.Focus();
             }
         }
     }

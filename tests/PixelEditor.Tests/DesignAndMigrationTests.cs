@@ -381,6 +381,8 @@ namespace PixelEditor.Tests
             // Each channel colour has its own track, so overlapping events of red and green both stay.
             Assert.Equal("0-100:0>100 Solid,C1=FF0000 | 200-300:50>50 Shimmer,C1=FF0000", Events(line.GetEventTrackPE(0)));
             Assert.Equal("50-150:100>100 Twinkle,C1=00FF00", Events(line.GetEventTrackPE(1)));
+            // the new track is a row of the grid at once
+            Assert.Equal(line.GridRows, ((ListBox)Field(tab, "ListBoxProps")).Items.Cast<object>());
 
             shown = Ui.Answer(tab.RemoveChannelsFromSequenceEditor, (Func<Form, string>)(f => tickAll(f) ?? "Remove"), "OK", wait, "OK");
             Assert.Contains("Data for 1 prop removed successfully", shown);

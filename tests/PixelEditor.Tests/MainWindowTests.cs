@@ -95,7 +95,7 @@ namespace PixelEditor.Tests
         }
 
         /// <summary>A saved animation sequence on preview "Yard", made by the program's own classes.</summary>
-        private string MakeSequence(string name)
+        private string MakeSequence(string name, string mediaFile = null)
         {
             if (SharedObjects.previews.FindByName("Yard") == null)
             {
@@ -105,7 +105,7 @@ namespace PixelEditor.Tests
             }
             string path = Path.Combine(LORPath.GetDirectory(LORPath.enumPEPathID.SequenceLocation), name);
             var seq = new SequenceClass(null);
-            seq.Create("Yard", 1000, "", 10, false, null);
+            seq.Create("Yard", 1000, "", 10, false, mediaFile);
             seq.Save(path);
             seq.Dispose();
             return path;
@@ -326,6 +326,22 @@ namespace PixelEditor.Tests
             shown = Ui.Answer(() => Click(form, "newMusicalSequenceToolStripMenuItem"), pick(notMedia), "OK");
             Assert.Equal("Cannot get the total time of the media file", shown[1]);
             Assert.Equal(1, Tabs(form).TabCount);
+        }
+
+        [Fact]
+        public void FileReferencesListAMovedMediaFileAsMissing()
+        {
+            Form1 form = Start();
+            string media = Path.Combine(m_data, "moved.wav");
+            Call(form, "openFile", MakeSequence("Show.las", media));
+            string[] files = null;
+            Ui.Answer(() => Click(form, "fileReferencesToolStripMenuItem"), (Func<Form, string>)(f =>
+            {
+                files = ((ListView)f.Controls.Find("listViewFiles", true)[0]).Items.Cast<ListViewItem>()
+                    .Select(i => i.Text + "|" + i.SubItems[1].Text + "|" + i.SubItems[2].Text).ToArray();
+                return "OK";
+            }));
+            Assert.Equal(new[] { "Media|" + media + "|Missing" }, files);
         }
 
         [Fact]

@@ -385,6 +385,8 @@ namespace PixelEditor.Tests
         public void PropViewsKeepAndUpdateTheirRowSets()
         {
             var views = C<ToolStripComboBox>("toolStripComboBoxPropView");
+            string path = Path.Combine(m_data, "Views.las");
+            Seq.Save(path);
             Seq.SeqPropList.First(sp => sp.PropOrGroup.Name == "Tree").Rank = 0;
             Ui.Answer(() => Click("addViewToolStripMenuItem"), (Func<Form, string>)(f =>
             {
@@ -392,6 +394,7 @@ namespace PixelEditor.Tests
                 return "OK";
             }));
             Assert.Equal("No tree", views.SelectedItem);
+            Assert.True(Seq.UnsavedChanges);
 
             views.SelectedIndex = 0;
             Assert.Equal(3, Rows.Items.Count);
@@ -407,8 +410,10 @@ namespace PixelEditor.Tests
             views.SelectedItem = "No tree";
             Assert.Equal(new[] { "Arch" }, Rows.Items.Cast<object>().Select(r => r.ToString()));
 
+            Seq.Save(path);
             Click("deleteViewToolStripMenuItem");
             Assert.Equal(new object[] { views.Items[0] }, views.Items.Cast<object>());
+            Assert.True(Seq.UnsavedChanges);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -31,6 +32,10 @@ namespace PixelEditor.Tests
                     StartChannel = new ChannelStruct { devtype = enumDeviceType.DMXEntec, netnum = 1, unitnum = 1, circuit = 1 }
                 });
                 preview.props.Add(new PropClass { Name = "Other", StringType = PropStringType.kRGB, NodesPerString = 2 });
+                foreach (PropTraditionalType type in new[] { PropTraditionalType.kNoChase, PropTraditionalType.kTwinkle })
+                {
+                    preview.props.Add(new PropClass { Name = type.ToString(), StringType = PropStringType.kTraditional, TraditionalType = type, TraditionalColorList = { Color.Red } });
+                }
                 SharedObjects.previews.Add(preview);
             }
         }
@@ -144,7 +149,10 @@ namespace PixelEditor.Tests
             seq.Save(string.Empty);
             seq.AddTimingMark(0, 500);
             Assert.True(seq.UnsavedChanges);
-            Assert.Equal(4, raised);
+            seq.Save(string.Empty);
+            seq.DragEventsWithTimings = true;
+            Assert.True(seq.UnsavedChanges);
+            Assert.Equal(6, raised);
 
             // A copy leaves the sequence's own file and state alone.
             string copy = Path.Combine(m_folder, "flag_copy.las");
@@ -300,6 +308,11 @@ namespace PixelEditor.Tests
             line.GetEventTrackPE(0).Add(0, 100, 100, 100, White);                    // on: ticks 0..19
             line.GetEventTrackPE(0).Add(100, 200, 0, 100, White);                    // fade up: ticks 20..39
             line.GetEventTrackPE(0).Add(300, 400, 100, 100, "Bars,Speed=10,BarCount=1,Direction=2,C1=FF0000,C2=0000FF");
+            var singleColour = new[] { "kNoChase", "kTwinkle" }.Select(n => seq.SeqPropList.OfType<SequencePropPE>().Single(sp => sp.PropName == n)).ToArray();
+            foreach (SequencePropPE sp in singleColour)
+            {
+                sp.GetEventTrackPE(0).Add(0, 100, 100, 100, "Solid,C1=FF0000");
+            }
             Assert.True(line.NeedsRecalc());
             var calc = seq.CalcIntensities();
             Assert.Same(calc, await Task.WhenAny(calc, Task.Delay(10000)));
@@ -311,6 +324,8 @@ namespace PixelEditor.Tests
             Assert.Equal(0, line.GetCompositeIntensity(0, 20));      // fade starts at 0
             Assert.InRange(line.GetCompositeIntensity(0, 30), 120, 135);
             Assert.Equal(0, line.GetCompositeIntensity(0, 50));      // off
+            // a red effect at 100 % is full on a one-channel string
+            Assert.Equal(new[] { 255, 255 }, singleColour.Select(sp => (int)sp.GetCompositeIntensity(0, 5)));
             // Bars move one cell a tick: node 0 goes red, then blue.
             var prop = (PropClass)line.PropOrGroup;
             int r = prop.offsetR, b = prop.offsetB;

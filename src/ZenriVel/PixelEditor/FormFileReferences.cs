@@ -23,7 +23,7 @@ namespace ZenriVel.PixelEditor
             set
             {
                 listViewFiles.Items.Clear();
-                if (value.HasMusicFile)
+                if (value.MusicFilename.Length > 0)
                 {
                     AddFile("Media", value.MusicFilename);
                 }

@@ -740,6 +740,7 @@ namespace ZenriVel.PixelEditor
                     dict.Add(key, sp.Rank);
                 }
             }
+            m_seq.MarkUnsaved();
         }
 
         public void DeletePropView()
@@ -759,6 +760,7 @@ namespace ZenriVel.PixelEditor
             }
             // delete it from collection
             m_seq.PropViews.DeleteView(viewname);
+            m_seq.MarkUnsaved();
             // remove it from the tools list; the default view is shown first, because removing the
             // selected item would leave the view combo with no selection
             int deleted = toolStripComboBoxPropView.SelectedIndex;
@@ -828,9 +830,9 @@ namespace ZenriVel.PixelEditor
                 resWait = fciw.ShowDialog(this);
                 errLog = fciw.LastErrorMessage;
             }
-            // Now, regenerate all the intensities
+            // Now, regenerate all the intensities; the new tracks become rows of the grid
             BackgroundCalcIntensities();
-            glControlGrid.Invalidate();
+            LoadGridProps();
             // Show the user what occured.
             const string caption = "Migrate From Sequence Editor";
             if (resWait == DialogResult.OK)

@@ -38,7 +38,18 @@ namespace ZenriVel.PixelEditor.Core
         }
 
         /// <summary>When set, moving a mark stretches the events on both sides of it along.</summary>
-        public bool DragEventsWithTimings { get; set; }
+        public bool DragEventsWithTimings
+        {
+            get { return m_dragEventsWithTimings; }
+            set
+            {
+                if (m_dragEventsWithTimings != value)
+                {
+                    m_dragEventsWithTimings = value;
+                    MarkUnsaved();
+                }
+            }
+        }
 
         /// <summary>Marks closer than one timer tick would make an interval no effect can play in.</summary>
         public static int MinimumTimingGapCSec

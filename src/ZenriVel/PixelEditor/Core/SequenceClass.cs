@@ -31,6 +31,7 @@ namespace ZenriVel.PixelEditor.Core
         private float m_brightness = 1.0f;
         private bool m_unsaved;
         private bool m_timingMarksLocked;
+        private bool m_dragEventsWithTimings;
         private readonly SynchronizationContext m_creatorContext = SynchronizationContext.Current;
 
         /// <summary>A sequence of the file (null or "" for a new one, see Create); Load reads it.</summary>

@@ -332,7 +332,8 @@ namespace ZenriVel.PixelEditor.Core
             }
             else
             {
-                Merge(data, idx, Level(c.GetBrightness()));
+                // a one-channel string: the colour's intensity, its strongest part
+                Merge(data, idx, Math.Max(c.R, Math.Max(c.G, c.B)));
             }
         }
 

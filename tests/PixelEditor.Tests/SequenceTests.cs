@@ -255,7 +255,6 @@ namespace PixelEditor.Tests
             Assert.Equal(1, row.Modify(90, 160, "Bars"));
             Assert.Equal(0, row.Modify(260, 300, "Bars"));
             Assert.Equal("0-100:0>25 " + White + " 100-150:100>100 Bars 250-400:63>100 " + White, Events(row));
-
         }
 
         [Fact]

@@ -330,7 +330,7 @@ namespace ZenriVel.PixelEditor
             PropClass closestProp = null;
             foreach (PropClass prop in m_preview.props.ObjecList())
             {
-                if (prop.InsideBoundingBox(x, y))
+                if (prop.InsideBoundingBox(x, y, glControl1.Size))
                 {
                     double dx = x - prop.CenterX;
                     double dy = y - prop.CenterY;
@@ -394,7 +394,7 @@ namespace ZenriVel.PixelEditor
                     foreach (PropClass prop in ipropgroup.GetPropList())
                     {
                         dragProps.Add(prop);
-                        if (prop.InsideBoundingBox(eventLocationX, eventLocationY))
+                        if (prop.InsideBoundingBox(eventLocationX, eventLocationY, glControl1.Size))
                         {
                             overProp = true;
                         }

@@ -237,6 +237,48 @@ namespace PixelEditor.Tests
             Assert.Equal(0.03f, preview.props.FindByName("B2").offsetX - preview.props.FindByName("B1").offsetX, 4);
         }
 
+        private static void Mouse(Form f, string handler, int x, int y)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(f, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void DesignWindowDragsALineByItsBulbsAndResetSizeKeepsAFreeformSize()
+        {
+            PreviewClass preview = NewPreview("Line", "Path");
+            PropClass line = preview.props.FindByName("Line");
+            line.PreviewBulbSize = 6;
+            line.AddOffset(0, 0.3f);
+            PropClass path = preview.props.FindByName("Path");
+            path.Shape = PropShape.Freeform;
+            path.AddOffset(0, -0.5f);
+            float pathLeft = path.propBoundaryLeft;
+            PE_SequenceTab_Control tab = OpenTab(null);
+
+            Size view = Size.Empty;
+            Ui.Answer(tab.ShowDesignView,
+                Design(f =>
+                {
+                    // A click 2 pixels below the middle of the Line's 6-pixel bulbs, then a drag.
+                    view = ((Control)Field(f, "glControl1")).Size;
+                    int x = (int)((line.NodeList[1].ScreenCoords[0].ScreenX + 1) / 2 * view.Width);
+                    int y = (int)Math.Round((1 - 0.3) / 2 * view.Height) + 2;
+                    Mouse(f, "glControl1_MouseDown", x, y);
+                    Mouse(f, "glControl1_MouseMove", x + 30, y - 40);
+                    Mouse(f, "glControl1_MouseUp", x + 30, y - 40);
+                    Select(f, "Path");
+                    Click(f, "toolStripMenuItemResetSize");
+                }, new List<string>()));
+
+            Assert.Equal(60f / view.Width, line.offsetX, 4);
+            Assert.Equal(0.3f + 80f / view.Height, line.offsetY, 4);
+            Assert.Equal(pathLeft, path.propBoundaryLeft, 4);
+            SharedObjects.previews.Clear();
+            Assert.True(SharedObjects.Load());
+            Assert.Equal(line.offsetX, SharedObjects.previews.FindByName("Yard").props.FindByName("Line").offsetX, 4);
+        }
+
         [Fact]
         public void DesignWindowGroupsPropsSetsBackgroundAndViewShowsReadOnlyDefinition()
         {

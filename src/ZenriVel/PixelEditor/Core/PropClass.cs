@@ -429,9 +429,14 @@ namespace ZenriVel.PixelEditor.Core
             get { return (propBoundaryTop + propBoundaryBottom) / 2; }
         }
 
-        public bool InsideBoundingBox(float x, float y)
+        /// <summary>
+        /// Whether (x, y) is on the bounding box grown by half a bulb as a design view of this size
+        /// draws it (PreviewBulbSize pixels across), so the bulbs of a flat line can be clicked.
+        /// </summary>
+        public bool InsideBoundingBox(float x, float y, Size view)
         {
-            return x >= propBoundaryLeft && x <= propBoundaryRight && y >= propBoundaryBottom && y <= propBoundaryTop;
+            float bulbX = (float)PreviewBulbSize / view.Width, bulbY = (float)PreviewBulbSize / view.Height;
+            return x >= propBoundaryLeft - bulbX && x <= propBoundaryRight + bulbX && y >= propBoundaryBottom - bulbY && y <= propBoundaryTop + bulbY;
         }
 
         public float offsetX
@@ -520,11 +525,10 @@ namespace ZenriVel.PixelEditor.Core
             InvalidateGeometry();
         }
 
-        /// <summary>Back to the default size; a freeform prop's size is in its points, so it goes to scale 1.</summary>
+        /// <summary>Back to the size every prop, freeform ones too, is made at: DefaultScale.</summary>
         public void ResetSize()
         {
-            float s = IsFreeform ? 1 : DefaultScale;
-            ScaleTo(s, s);
+            ScaleTo(DefaultScale, DefaultScale);
         }
 
         public bool IsFreeform

@@ -258,6 +258,8 @@ namespace ZenriVel.PixelEditor
             ofd.Filter = @"Image Files (*.bmp, *.jpg, *.png)|*.bmp;*.jpg;*.png";
             if (ofd.ShowDialog() != DialogResult.OK) return;
             m_backgroundFile = ofd.FileName;
+            // The texture of the image set before is released first (deleting 0 is ignored).
+            GL.DeleteTextures(1, ref m_texture);
             m_texture = OpenGLUtils.LoadTexture(m_backgroundFile);
             glControl1.Invalidate();
         }

@@ -533,14 +533,14 @@ namespace SelroVo
                 double movex = w / 15, movey = h / 15; // add 1/15th as margins
 
                 // Padding the shorter side makes the visible area square; w = 30, h = 10 gives
-                // movex = 2 and movey = 10/15 + 10, so both sides span 34.
+                // movex = 2 and movey = 2 + 10, so both sides span 34.
                 if (w > h) // add extra padding to shorter side
                 {
-                    movey += (w - h) / 2;
+                    movey = movex + (w - h) / 2;
                 }
                 else
                 {
-                    movex += (h - w) / 2;
+                    movex = movey + (h - w) / 2;
                 }
 
                 sizeAndOffset.Width = (float)(w + movex * 2) * PropOrGroup.EffectBulbSize / ctrlSize.Width;

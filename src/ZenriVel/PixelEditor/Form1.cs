@@ -361,9 +361,15 @@ namespace ZenriVel.PixelEditor
                     // -1 rather than by the counted ticks.
                     effectDialog.DoTick(-1);
                 }
-                else if (CurrentSeqTabCtl != null)
+                else
                 {
-                    CurrentSeqTabCtl.DoTick(bump);
+                    // One read of the field, so a tab closed or switched on the UI thread meanwhile
+                    // can't turn it null between the check and the call.
+                    PE_SequenceTab_Control tab = CurrentSeqTabCtl;
+                    if (tab != null)
+                    {
+                        tab.DoTick(bump);
+                    }
                 }
             }
             catch (System.Exception)

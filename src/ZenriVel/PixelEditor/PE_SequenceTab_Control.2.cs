@@ -385,9 +385,10 @@ namespace ZenriVel.PixelEditor
                                 int tTimingcs;
                                 // The loop runs until the selection end is reached and every
                                 // copied cell has been pasted once, so a paste can run past the
-                                // selection. Example: 3 copied cells over a 5-cell selection paste
-                                // a,b,c,a,b; over a 1-cell selection they paste 3 cells.
-                                while (cpTime < endTime || pasted < clipBoardVals.Length)
+                                // selection, but never past the last timing cell. Example: 3 copied
+                                // cells over a 5-cell selection paste a,b,c,a,b; over a 1-cell
+                                // selection they paste 3 cells, or 1 when it is the last cell.
+                                while ((cpTime < endTime || pasted < clipBoardVals.Length) && tIdx < timingCount)
                                 {
                                     tIdx++;
                                     tTimingcs = m_seq.StartCentisecond(timingIdx, tIdx);

@@ -517,6 +517,7 @@ namespace ZenriVel.PixelEditor
             importbox.StartPosition = FormStartPosition.CenterParent;
             if (importbox.ShowDialog(this) != DialogResult.OK)
             {
+                importbox.Dispose();
                 return; // cancelled out
             }
             var mapping = importbox.GetMapping();
@@ -525,6 +526,7 @@ namespace ZenriVel.PixelEditor
             // Value is a propName, paree-ed down to just the PropClass.Name
             if (mapping.Keys.Count == 0)
             {
+                importbox.Dispose();
                 MessageBox.Show("No props were mapped, so nothing was imported.", "Warning", MessageBoxButtons.OK);
                 return;
             }
@@ -572,6 +574,7 @@ namespace ZenriVel.PixelEditor
                 // The last effect runs to the end of the sequence.
                 ConvertXlights3Effect(SeqProp, effect, startTime, SeqProp.Sequence.TotalCentiseconds / 100.0);
             }
+            importbox.Dispose();
             MessageBox.Show("Import completed successfully.", "xLights Import");
         }
 

@@ -512,7 +512,7 @@ namespace ZenriVel.PixelEditor
 	    }
 	    private bool IsOnMovableTimingMark(MouseEventArgs e)
 	    {
-		    if (m_seq.TimingMarksLocked)
+		    if (m_seq != null && m_seq.TimingMarksLocked)
 		    {
 			    return false;
 		    }

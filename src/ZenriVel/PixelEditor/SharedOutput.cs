@@ -618,13 +618,13 @@ namespace ZenriVel.PixelEditor
 
                 if (xRange > yRange)
                 {
-                    // For example, with x range 30 and y range 10, add_x is 2 and add_y is 10/15 +
-                    // 10, so both axes span 34.
-                    add_y += (xRange - yRange) / 2;
+                    // For example, with x range 30 and y range 10, add_x is 2 and add_y is 2 + 10,
+                    // so both axes span 34.
+                    add_y = add_x + (xRange - yRange) / 2;
                 }
                 else
                 {
-                    add_x += (yRange - xRange) / 2;
+                    add_x = add_y + (yRange - xRange) / 2;
                 }
 
                 // The bulb size is converted from pixels into world units per control pixel. A

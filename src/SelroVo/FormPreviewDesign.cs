@@ -414,10 +414,13 @@ namespace ZenriVel.PixelEditor
                 // swapped in by glControl1_Paint, which is where the handles were drawn.
                 GL.ReadPixels(e.X, viewport[3] - e.Y, 1, 1, PixelFormat.Rgb, PixelType.UnsignedByte, pixel);
                 // A handle only counts as hit if something is selected and the pixel is pure red
-                // above 150. Handle codes are 251 to 254 for corners and 248 minus the point index
-                // for freeform points. This means a freeform point with index 98 or more gives a
+                // above 150 in a code that was drawn: 251 to 254 for corners, 248 minus the point
+                // index for the points of one selected freeform prop. So a red bulb is not taken
+                // for a handle that isn't there. A freeform point with index 98 or more gives a
                 // red value of 150 or less and is not picked up here.
-                if (dragProps.Count > 0 && pixel[0] > 150 && pixel[1] == 0 && pixel[2] == 0)
+                if (dragProps.Count > 0 && pixel[0] > 150 && pixel[1] == 0 && pixel[2] == 0
+                    && ((pixel[0] >= 251 && pixel[0] <= 254) || (pixel[0] <= handleFreeform && dragProps.Count == 1
+                        && dragProps[0].IsFreeform && handleFreeform - pixel[0] < dragProps[0].LinePointCount)))
                 {
                     // Handles are drawn in pure red; the red intensity identifies the handle.
                     m_dragAction = pixel[0];

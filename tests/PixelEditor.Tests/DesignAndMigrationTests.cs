@@ -235,6 +235,23 @@ namespace PixelEditor.Tests
             Assert.Equal(preview.props.FindByName("B1").propBoundaryLeft, preview.props.FindByName("C").propBoundaryLeft, 4);
             // The copies sit 0.03 apart, away from the copied prop.
             Assert.Equal(0.03f, preview.props.FindByName("B2").offsetX - preview.props.FindByName("B1").offsetX, 4);
+
+            // Every cell selected (a click, then Ctrl+A): deleting B2 clears the selection, whose
+            // last row is gone, so Ctrl+C copies nothing; deleting B1 and closing without Save
+            // still gives the grid the sequence's rows.
+            var rows = (ListBox)Field(tab, "ListBoxProps");
+            rows.SelectedIndex = 0;
+            foreach (string handler in new[] { "glControlGrid_MouseDown", "glControlGrid_MouseUp" })
+            {
+                tab.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tab, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            }
+            tab.ProcessKey(Keys.A | Keys.Control);
+            Ui.Answer(tab.ShowDesignView, Design(f => { Select(f, "B2"); Click(f, "deleteToolStripMenuItem"); }, shown, "Yes"));
+            tab.ProcessKey(Keys.C | Keys.Control);
+            Func<Form, string> deleteB1 = Design(f => { Select(f, "B1"); Click(f, "deleteToolStripMenuItem"); }, shown, "Yes");
+            Ui.Answer(tab.ShowDesignView, (Func<Form, string>)(f => { deleteB1(f); return null; }));
+            Assert.Equal(2, rows.Items.Count);
         }
 
         private static void Mouse(Form f, string handler, int x, int y)
@@ -250,6 +267,10 @@ namespace PixelEditor.Tests
             PropClass line = preview.props.FindByName("Line");
             line.PreviewBulbSize = 6;
             line.AddOffset(0, 0.3f);
+            // red bulbs, a little transparent: no handle's code
+            line.StringType = PropStringType.kTraditional;
+            line.TraditionalColorList.Add(Color.Red);
+            line.Opacity = 239;
             PropClass path = preview.props.FindByName("Path");
             path.Shape = PropShape.Freeform;
             path.AddOffset(0, -0.5f);
@@ -260,7 +281,10 @@ namespace PixelEditor.Tests
             Ui.Answer(tab.ShowDesignView,
                 Design(f =>
                 {
-                    // A click 2 pixels below the middle of the Line's 6-pixel bulbs, then a drag.
+                    // With Path selected, a click 2 pixels below the middle of the Line's 6-pixel
+                    // bulbs, then a drag.
+                    Select(f, "Path");
+                    Ui.Pump(200);
                     view = ((Control)Field(f, "glControl1")).Size;
                     int x = (int)((line.NodeList[1].ScreenCoords[0].ScreenX + 1) / 2 * view.Width);
                     int y = (int)Math.Round((1 - 0.3) / 2 * view.Height) + 2;

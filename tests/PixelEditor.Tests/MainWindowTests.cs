@@ -242,6 +242,18 @@ namespace PixelEditor.Tests
             var reopened = new SequenceClass(path);
             Assert.True(reopened.Load());
             Assert.Equal(1, ((SequencePropPE)reopened.SeqPropList.First()).GetEventTrackPE(0).EventCount);
+
+            // File > Save of a new sequence: a name typed without its extension is checked against
+            // the file it would replace
+            Ui.Answer(() => Click(form, "newAnimationSequenceToolStripMenuItem"), "OK");
+            shown = Ui.Answer(() => Click(form, "saveToolStripMenuItem"), (Func<Form, string>)(f =>
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.ChangeExtension(path, null);
+                // pressed after this tick, so that the question it asks gets the next answer
+                f.BeginInvoke((Action)f.AcceptButton.PerformClick);
+                return "";
+            }), "OK");
+            Assert.Equal("\"" + path + "\" already exists. Do you want to overwrite it?", shown[1]);
         }
 
         [Fact]
@@ -326,6 +338,13 @@ namespace PixelEditor.Tests
             shown = Ui.Answer(() => Click(form, "newMusicalSequenceToolStripMenuItem"), pick(notMedia), "OK");
             Assert.Equal("Cannot get the total time of the media file", shown[1]);
             Assert.Equal(1, Tabs(form).TabCount);
+
+            // closing the sequence while it plays stops its music
+            Ui.Answer(() => Get<ToolStripButton>(tab, "toolStripButtonPlayAll").PerformClick(), "");
+            var player = Get<FormPreviewPlay>(form, "playbackForm");
+            Assert.Equal(WMPLib.WMPPlayState.wmppsPlaying, player.PlayerState);
+            Ui.Answer(() => Click(form, "closeToolStripMenuItem"), "No");
+            Assert.Equal(WMPLib.WMPPlayState.wmppsStopped, player.PlayerState);
         }
 
         [Fact]
@@ -356,6 +375,11 @@ namespace PixelEditor.Tests
             Assert.False(form.IsDisposed);
             Assert.True(form.Visible);
             Assert.Equal("Show.las *", Tabs(form).SelectedTab.Text);
+
+            // Yes on a new sequence's close, then Cancel in its Save As window, keeps the tab too
+            Ui.Answer(() => Click(form, "newAnimationSequenceToolStripMenuItem"), "OK");
+            Ui.Answer(() => Click(form, "closeToolStripMenuItem"), "Yes", "Cancel");
+            Assert.Equal(2, Tabs(form).TabCount);
         }
 
         [Fact]

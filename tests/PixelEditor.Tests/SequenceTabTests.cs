@@ -235,6 +235,14 @@ namespace PixelEditor.Tests
             Assert.Null(EventAt(0, 5));
             Assert.False(C<ToolStripButton>("toolStripRadioButtonOn").Checked);
 
+            // a right-click opens the grid's menu and leaves the selection's cells alone
+            Click("toolStripRadioButtonOn");
+            Drag(5, 0, 5, 0);
+            Click("toolStripRadioButtonOff");
+            Mouse("glControlGrid_MouseDown", MouseButtons.Right, 305, 2);
+            Mouse("glControlGrid_MouseUp", MouseButtons.Right, 305, 2);
+            Assert.Equal("0-10 100-100 Solid,C1=FF0000", EventAt(0, 5));
+
             // without an effect, On refuses
             Call(m_tab, "UpdateCurrentEffect", "", 0L);
             Click("toolStripRadioButtonOn");
@@ -290,6 +298,15 @@ namespace PixelEditor.Tests
             m_tab.ProcessKey(Keys.V | Keys.Control);
             Assert.NotNull(EventAt(0, 5));
             Assert.NotNull(EventAt(0, 45));
+
+            // a point selection, as Ctrl+click makes it, holds nothing to copy
+            string copied = Clipboard.GetText();
+            foreach (string end in new[] { "m_selectStartTime", "m_selectEndTime" })
+            {
+                m_tab.GetType().GetField(end, Any).SetValue(m_tab, 25);
+            }
+            m_tab.ProcessKey(Keys.C | Keys.Control);
+            Assert.Equal(copied, Clipboard.GetText());
         }
 
         [Fact]
@@ -436,6 +453,22 @@ namespace PixelEditor.Tests
             Drag(405, 0, 405, 0);
             Click("toolStripMenuItemSelectEffect");
             Assert.Equal("No Effect Selected", description.Text);
+
+            // a double-click at the grid's right edge edits that effect alone: the drag it starts
+            // does not scroll on while the effect dialog is open
+            int edge = C<Control>("glControlGrid").Width - 5, cell = edge / 10 * 10;
+            var arch = (SeqEventCollectionPE)Rows.Items[0];
+            arch.Add(cell, cell + 10, 100, 100, "Solid,C1=FF0000");
+            arch.Add(cell + 10, cell + 20, 100, 100, "Solid,C1=0000FF");
+            Drag(edge, 0, edge, 0);
+            Mouse("glControlGrid_MouseDown", MouseButtons.Left, edge, 0);
+            Ui.Answer(() => Call(m_tab, "glControlGrid_DoubleClick", null, EventArgs.Empty), (Func<Form, string>)(f =>
+            {
+                Ui.Pump(500);
+                return "OK";
+            }));
+            Mouse("glControlGrid_MouseUp", MouseButtons.Left, edge, 0);
+            Assert.Equal((cell + 10) + "-" + (cell + 20) + " 100-100 Solid,C1=0000FF", EventAt(0, cell + 15));
         }
 
         [Fact]

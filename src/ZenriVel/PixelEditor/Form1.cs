@@ -796,6 +796,8 @@ namespace ZenriVel.PixelEditor
                 saveFileDialog1.FileName = tabname;
                 saveFileDialog1.Title = "Save New Sequence";
                 saveFileDialog1.OverwritePrompt = true;
+                // A name typed without it gets it before the overwrite check.
+                saveFileDialog1.DefaultExt = ext;
                 saveFileDialog1.CheckPathExists = true;
 
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -888,7 +890,8 @@ namespace ZenriVel.PixelEditor
                 }
 
                 var res = MessageBox.Show(string.Format("Save changes to \"{0}\" before closing?", tabname), "Unsaved Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
-                // Yes saves and No discards; both return true. Only Cancel stops the close.
+                // Yes saves and No discards; both return true. Cancel stops the close, and so does a
+                // Save As window for a new file that is cancelled or refused.
                 if (res != DialogResult.Cancel)
                 {
                     if (res == DialogResult.Yes)
@@ -898,6 +901,7 @@ namespace ZenriVel.PixelEditor
                             // the save dialog works on the selected tab
                             tabControlSeq.SelectedIndex = tabIdx;
                             SaveFileNew();
+                            okay = !seq.UnsavedChanges;
                         }
                         else
                         {
@@ -931,9 +935,10 @@ namespace ZenriVel.PixelEditor
             {
                 if (CheckBeforeClosing(tabControlSeq.SelectedIndex))
                 {
-                    // Cleared before removal, because removing the tab raises
-                    // SelectedIndexChanged. That handler reselects from the remaining tabs, or
-                    // sets null when none are left.
+                    // Playback (and its music) is stopped here, and the tab cleared before removal,
+                    // because removing the tab raises SelectedIndexChanged. That handler reselects
+                    // from the remaining tabs, or sets null when none are left.
+                    CurrentSeqTabCtl.StopPlayback();
                     CurrentSeqTabCtl = null;
                     var tab = tabControlSeq.SelectedTab;
                     // Under Mono the focus would otherwise leave the removed page while the tab

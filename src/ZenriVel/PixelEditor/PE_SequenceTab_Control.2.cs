@@ -285,6 +285,7 @@ namespace ZenriVel.PixelEditor
             int startTime, endTime, startRowIdx, endRowIdx;
             if (!SelectionIsValid()) return;
             OrderSelectionParms(out startTime, out endTime, out startRowIdx, out endRowIdx);
+            if (endTime <= startTime) return;   // a point selection (Ctrl+click) holds nothing to copy
             // Only cell mode splits each row into cells. The other modes copy one string per row.
             bool pasteByCell = CurrentPasteMode() == PasteMode.PasteByCell;
             int cellIdx;

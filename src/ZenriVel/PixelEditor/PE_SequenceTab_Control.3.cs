@@ -397,6 +397,9 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
+            // The second press started a selection drag; it ends here, or its timer would go on
+            // moving the selection while the effect dialog is open.
+            DraggingSelection = false;
             SelectEffect();
 
             // now that we've selected an effect, launch the effect dialog box

@@ -23,10 +23,16 @@ namespace ZenriVel.PixelEditor
                 design.StartPosition = FormStartPosition.CenterParent;
                 if (design.ShowDialog(this) != DialogResult.OK)
                 {
+                    // Props added or deleted in the window have already rebuilt the sequence's props,
+                    // so the grid takes their rows again.
+                    ClearSelection();
+                    LoadGridProps();
                     return;
                 }
             }
             SharedObjects.Save();
+            // The selection may name rows of props that were deleted.
+            ClearSelection();
             LoadGridProps();
             m_glLeft.Invalidate();
             m_glRight.Invalidate();

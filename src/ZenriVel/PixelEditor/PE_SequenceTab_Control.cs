@@ -772,6 +772,10 @@ namespace ZenriVel.PixelEditor
 	    private void glControlGrid_MouseUp(object sender, MouseEventArgs e)
 	    {
 		    DraggingSelection = false;
+		    if (e.Button != MouseButtons.Left)
+		    {
+			    return;	// the right button opens the grid's menu; only a left press picks cells
+		    }
 		    if (DraggingTimingMark)
 		    {
 			    DraggingTimingMark = false;

@@ -796,7 +796,7 @@ namespace ZenriVel.PixelEditor
                 saveFileDialog1.FileName = tabname;
                 saveFileDialog1.Title = "Save New Sequence";
                 saveFileDialog1.OverwritePrompt = true;
-                // A name typed without it gets it before the overwrite check.
+                // A name typed without the extension gets it before the overwrite check.
                 saveFileDialog1.DefaultExt = ext;
                 saveFileDialog1.CheckPathExists = true;
 

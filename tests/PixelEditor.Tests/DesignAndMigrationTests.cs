@@ -241,11 +241,8 @@ namespace PixelEditor.Tests
             // still gives the grid the sequence's rows.
             var rows = (ListBox)Field(tab, "ListBoxProps");
             rows.SelectedIndex = 0;
-            foreach (string handler in new[] { "glControlGrid_MouseDown", "glControlGrid_MouseUp" })
-            {
-                tab.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(tab, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            }
+            Mouse(tab, "glControlGrid_MouseDown", 5, 5);
+            Mouse(tab, "glControlGrid_MouseUp", 5, 5);
             tab.ProcessKey(Keys.A | Keys.Control);
             Ui.Answer(tab.ShowDesignView, Design(f => { Select(f, "B2"); Click(f, "deleteToolStripMenuItem"); }, shown, "Yes"));
             tab.ProcessKey(Keys.C | Keys.Control);
@@ -254,10 +251,10 @@ namespace PixelEditor.Tests
             Assert.Equal(2, rows.Items.Count);
         }
 
-        private static void Mouse(Form f, string handler, int x, int y)
+        private static void Mouse(Control c, string handler, int x, int y)
         {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(f, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            c.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         [Fact]

@@ -6,8 +6,8 @@ namespace ZenriVel.PixelEditor
     public partial class PE_SequenceTab_Control : UserControl
     {
         /// <summary>
-        /// Opens the preview design window on the sequence's preview. Save closes it with OK; the
-        /// settings are then written and whatever shows the preview is refreshed.
+        /// Opens the preview design window on the sequence's preview. Save closes it with OK and the
+        /// settings are then written; the grid and the views of the preview are refreshed either way.
         /// </summary>
         public void ShowDesignView()
         {
@@ -16,22 +16,21 @@ namespace ZenriVel.PixelEditor
                 MessageBox.Show(this, "No preview has been assigned to this sequence.", "Error");
                 return;
             }
+            bool saved;
             using (FormPreviewDesign design = new FormPreviewDesign())
             {
                 // The window paints from its preview, so it is set before the window is shown.
                 design.SetPreview(m_seq.Preview);
                 design.StartPosition = FormStartPosition.CenterParent;
-                if (design.ShowDialog(this) != DialogResult.OK)
-                {
-                    // Props added or deleted in the window have already rebuilt the sequence's props,
-                    // so the grid takes their rows again.
-                    ClearSelection();
-                    LoadGridProps();
-                    return;
-                }
+                saved = design.ShowDialog(this) == DialogResult.OK;
             }
-            SharedObjects.Save();
-            // The selection may name rows of props that were deleted.
+            if (saved)
+            {
+                SharedObjects.Save();
+            }
+            // Props added or deleted in the window have already rebuilt the sequence's props, with
+            // or without Save: the grid takes their rows again, and the selection, which may name
+            // rows that are gone, is cleared.
             ClearSelection();
             LoadGridProps();
             m_glLeft.Invalidate();

@@ -38,10 +38,7 @@ namespace PixelEditor.Tests
                 Ui.Answer(() => f.Close(), "No");
                 f.Dispose();
             }
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                f.Hide();
-            }
+            Ui.HideOpenForms();
             SharedObjects.previews.Clear();
             Environment.SetEnvironmentVariable("PIXELEDITOR_DATA", m_oldData);
             Directory.Delete(m_data, true);
@@ -161,10 +158,7 @@ namespace PixelEditor.Tests
             Ui.Answer(() => form.Close());
             Assert.True(File.Exists(SettingsFile));
 
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                f.Hide();
-            }
+            Ui.HideOpenForms();
             Start();
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FormWelcome && f.Visible);
         }

@@ -49,6 +49,7 @@ namespace PixelEditor.Tests
                 m_form.Show();
                 Ui.Pump(300);
             });
+            Ui.HideOpenForms(m_form);
             var yard = new PreviewClass { Name = "Yard" };
             yard.props.Add(new PropClass { Name = "Arch" });
             SharedObjects.previews.Add(yard);

@@ -33,10 +33,7 @@ namespace PixelEditor.Tests
             m_form = new Form1();
             m_form.Show();
             Ui.Pump();
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != m_form).ToArray())
-            {
-                f.Hide();
-            }
+            Ui.HideOpenForms(m_form);
             SharedObjects.previews.Clear();
             var yard = new PreviewClass { Name = "Yard" };
             foreach (string name in new[] { "Arch", "Tree", "Roof" })

@@ -60,6 +60,19 @@ namespace PixelEditor.Tests
             return shown;
         }
 
+        /// <summary>
+        /// Hides the windows that this thread opened, but keep: a first start's welcome window, which
+        /// Mono leaves on screen when its owner is disposed. A window of another thread is left
+        /// alone: Mono would wait on this thread for its unmap, for ever.
+        /// </summary>
+        public static void HideOpenForms(Form keep = null)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != keep && !f.InvokeRequired).ToArray())
+            {
+                f.Hide();
+            }
+        }
+
         /// <summary>Lets pending window messages (paint, load, timers) run.</summary>
         public static void Pump(int milliseconds = 100)
         {

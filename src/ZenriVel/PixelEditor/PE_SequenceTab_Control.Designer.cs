@@ -7,7 +7,7 @@ namespace ZenriVel.PixelEditor
     partial class PE_SequenceTab_Control
     {
         /// <summary>
-        /// Required designer variable. Dispose(bool) is in PE_SequenceTab_Control.3.cs.
+        /// Required designer variable. Dispose(bool) is in PE_SequenceTab_Control.SequencePane.cs.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 

@@ -260,8 +260,8 @@ namespace ZenriVel.PixelEditor
             PreviewClass preview = SharedObjects.previews.FindByName(comboBoxPreview.SelectedItem as string);
             comboBoxProp.Items.Clear();
             if (preview == null) return;
-            comboBoxProp.Items.AddRange(preview.props.ObjecList().ToArray());
-            comboBoxProp.Items.AddRange(preview.propGroups.ObjecList().ToArray());
+            comboBoxProp.Items.AddRange(preview.props.ObjectList().ToArray());
+            comboBoxProp.Items.AddRange(preview.propGroups.ObjectList().ToArray());
             PropName = m_LastProp;
             if (comboBoxProp.SelectedIndex < 0 && comboBoxProp.Items.Count > 0) comboBoxProp.SelectedIndex = 0;
         }

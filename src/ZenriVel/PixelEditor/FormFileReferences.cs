@@ -37,8 +37,8 @@ namespace ZenriVel.PixelEditor
                     AddFile("Background picture", preview.BackgroundFile);
                 }
                 // an effect that comes from a plug-in needs the plug-in's assembly
-                IEnumerable<IPropOrGroup> props = preview.props.ObjecList().Cast<IPropOrGroup>()
-                    .Concat(preview.propGroups.ObjecList());
+                IEnumerable<IPropOrGroup> props = preview.props.ObjectList().Cast<IPropOrGroup>()
+                    .Concat(preview.propGroups.ObjectList());
                 var plugins = props.SelectMany(p => value.GetEffectsRelatedToProp(p))
                     .Select(s => rgbEffectsClass.ParseEffect(s))
                     .Where(e => e != null && e.GetType().Assembly != typeof(EffectBaseClass).Assembly)

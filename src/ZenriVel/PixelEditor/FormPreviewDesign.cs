@@ -74,11 +74,11 @@ namespace ZenriVel.PixelEditor
             {
                 // Setting DataSource selects the first item, so the selection is cleared to start
                 // with nothing selected.
-                listBoxProps.DataSource = m_preview.propGroups.ObjecList();
+                listBoxProps.DataSource = m_preview.propGroups.ObjectList();
             }
             else
             {
-                listBoxProps.DataSource = m_preview.props.ObjecList();
+                listBoxProps.DataSource = m_preview.props.ObjectList();
             }
             // Clearing the selection raises SelectedIndexChanged, which resets the bulb controls
             // to their defaults.
@@ -133,7 +133,7 @@ namespace ZenriVel.PixelEditor
             }
                 
             // Draw the props
-            var props = m_preview.props.ObjecList();
+            var props = m_preview.props.ObjectList();
             // Selection is gathered by name because a selected group expands to its member props.
             // Matching by name also works in groups mode, where the list holds PropGroup items.
             var selectedPropNames = new HashSet<string>();
@@ -330,7 +330,7 @@ namespace ZenriVel.PixelEditor
             // Only props whose bounding box contains the point are considered.
             double closestDistance = float.MaxValue;
             PropClass closestProp = null;
-            foreach (PropClass prop in m_preview.props.ObjecList())
+            foreach (PropClass prop in m_preview.props.ObjectList())
             {
                 if (prop.InsideBoundingBox(x, y, glControl1.Size))
                 {
@@ -1339,7 +1339,7 @@ namespace ZenriVel.PixelEditor
         {
             FormPropGroup d = new FormPropGroup();
             // Load everything.
-            foreach (PropClass p in m_preview.props.ObjecList())
+            foreach (PropClass p in m_preview.props.ObjectList())
             {
                 if (p.IsGroupable)
                 {
@@ -1367,7 +1367,7 @@ namespace ZenriVel.PixelEditor
                 }
             }
             // Then load everything else.
-            foreach (PropClass p in m_preview.props.ObjecList())
+            foreach (PropClass p in m_preview.props.ObjectList())
             {
                 // Props already in the group were added ticked above, so they are skipped here to
                 // avoid listing them twice.

@@ -17,7 +17,7 @@ namespace ZenriVel.PixelEditor
 
         public void SetInfo(PreviewClass preview)
         {
-            var props = preview.props.ObjecList();
+            var props = preview.props.ObjectList();
             labelSummary.Text = string.Join("\r\n", new string[]
             {
                 "Preview: " + preview.Name,

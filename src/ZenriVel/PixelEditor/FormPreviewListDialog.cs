@@ -57,7 +57,7 @@ namespace ZenriVel.PixelEditor
         private static void MakeNameUnique(PreviewClass preview)
         {
             string baseName = preview.Name;
-            for (int n = 2; SharedObjects.previews.ObjecList().Any(p => p != preview && p.Name == preview.Name); n++)
+            for (int n = 2; SharedObjects.previews.ObjectList().Any(p => p != preview && p.Name == preview.Name); n++)
             {
                 preview.Name = baseName + " (" + n + ")";
             }

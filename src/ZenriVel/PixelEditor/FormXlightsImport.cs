@@ -27,7 +27,7 @@ namespace ZenriVel.PixelEditor
                 m_preview = value;
                 ColumnProp.Items.Clear();
                 ColumnProp.Items.Add(string.Empty);
-                foreach (PropClass prop in m_preview.props.ObjecList())
+                foreach (PropClass prop in m_preview.props.ObjectList())
                 {
                     ColumnProp.Items.Add(prop.Name);
                 }

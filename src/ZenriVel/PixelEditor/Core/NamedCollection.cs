@@ -25,7 +25,7 @@ namespace ZenriVel.PixelEditor.Core
         protected readonly List<T> m_items = new List<T>();
 
         /// <summary>A copy of the items in order (a ListBox data source).</summary>
-        public List<T> ObjecList()
+        public List<T> ObjectList()
         {
             return new List<T>(m_items);
         }

@@ -33,7 +33,7 @@ namespace ZenriVel.PixelEditor.Core
                 return;
 
             m_vbo.SetBulbCount(AssignBulbIndexes());
-            foreach (PropClass prop in m_props.ObjecList())
+            foreach (PropClass prop in m_props.ObjectList())
             {
                 SizeF size = new SizeF((float)prop.PreviewBulbSize / width, (float)prop.PreviewBulbSize / height);
                 foreach (PropNodeClass node in prop.NodeList)

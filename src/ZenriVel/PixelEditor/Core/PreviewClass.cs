@@ -64,7 +64,7 @@ namespace ZenriVel.PixelEditor.Core
 
         public void UpdatePropGroupBoundaries()
         {
-            foreach (PropGroup group in m_propGroups.ObjecList())
+            foreach (PropGroup group in m_propGroups.ObjectList())
             {
                 group.UpdateBoundaries();
             }
@@ -77,7 +77,7 @@ namespace ZenriVel.PixelEditor.Core
         /// </summary>
         public void onPropsChanged(EventArgs e)
         {
-            foreach (PropGroup group in m_propGroups.ObjecList())
+            foreach (PropGroup group in m_propGroups.ObjectList())
             {
                 group.RemoveMissing(m_props);
             }
@@ -97,7 +97,7 @@ namespace ZenriVel.PixelEditor.Core
         public int AssignBulbIndexes()
         {
             int idx = 0;
-            foreach (PropClass prop in m_props.ObjecList())
+            foreach (PropClass prop in m_props.ObjectList())
             {
                 foreach (PropNodeClass node in prop.NodeList)
                 {
@@ -131,7 +131,7 @@ namespace ZenriVel.PixelEditor.Core
             AspectRatio = XmlUtil.Double(e, "AspectRatio", 1.0);
             m_props.FromXml(e.Element("Props"));
             m_propGroups.FromXml(e.Element("PropGroups"));
-            foreach (PropGroup group in m_propGroups.ObjecList())
+            foreach (PropGroup group in m_propGroups.ObjectList())
             {
                 group.ResolveMembers(m_props);
             }

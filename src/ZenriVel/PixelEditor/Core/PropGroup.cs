@@ -149,7 +149,7 @@ namespace ZenriVel.PixelEditor.Core
         /// <summary>Drops members that are no longer among the preview's props; true if any was dropped.</summary>
         internal bool RemoveMissing(NamedCollection<PropClass> props)
         {
-            var list = props.ObjecList();
+            var list = props.ObjectList();
             int removed = m_props.RemoveAll(p => !list.Contains(p));
             if (removed > 0)
             {

@@ -371,7 +371,7 @@ namespace ZenriVel.PixelEditor.Core
             var props = new List<SequencePropBase>();
             if (m_preview != null)
             {
-                var all = m_preview.props.ObjecList().Cast<IPropOrGroup>().Concat(m_preview.propGroups.ObjecList());
+                var all = m_preview.props.ObjectList().Cast<IPropOrGroup>().Concat(m_preview.propGroups.ObjectList());
                 foreach (IPropOrGroup item in all)
                 {
                     XElement data;

@@ -52,13 +52,9 @@ namespace ZenriVel.PixelEditor
         /// </summary>
         public void BackgroundCalcRecurse()
         {
-            DateTime timeStart = DateTime.UtcNow;
-
             //Data is already queued, ready to execute
             Task.Factory.ContinueWhenAll(m_seq.CalcTasks, taskResults =>
             {
-                var duration = DateTime.UtcNow - timeStart;
-
                 string errmsg = "";
                 int faultCount = 0; //unhandled exceptions
                 foreach (var t in taskResults)

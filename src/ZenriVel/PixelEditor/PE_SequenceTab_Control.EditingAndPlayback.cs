@@ -172,84 +172,84 @@ namespace ZenriVel.PixelEditor
 
         public bool ProcessKey(Keys keyData)
         {
-            bool markdirty = true;
-            // The cast lets one case match a key together with its modifiers, so C alone selects a
-            // column while Ctrl+C copies.
-            switch ((int)keyData)
+            bool handled = true;
+            // Each case matches a key with exactly its modifiers, so C alone selects a column
+            // while Ctrl+C copies.
+            switch (keyData)
             {
-                case (int)Keys.Left | (int)Keys.Shift:
+                case Keys.Left | Keys.Shift:
                     MoveSelectionLeft(false, false); break;
-                case (int)Keys.Right | (int)Keys.Shift:
+                case Keys.Right | Keys.Shift:
                     MoveSelectionRight(false, false); break;
-                case (int)Keys.Up | (int)Keys.Shift:
+                case Keys.Up | Keys.Shift:
                     MoveSelectionUp(false); break;
-                case (int)Keys.Down | (int)Keys.Shift:
+                case Keys.Down | Keys.Shift:
                     MoveSelectionDown(false); break;
-                case (int)Keys.Home | (int)Keys.Shift:
+                case Keys.Home | Keys.Shift:
                     MoveSelectionLeft(false, true); break;
-                case (int)Keys.End | (int)Keys.Shift:
+                case Keys.End | Keys.Shift:
                     MoveSelectionRight(false, true); break;
 
-                case (int)Keys.U | (int)Keys.Shift:
+                case Keys.U | Keys.Shift:
                     if (ShowEffectDialog()) AddEffect(0, SequenceClass.MaxIntensity); break;
-                case (int)Keys.A | (int)Keys.Control:
+                case Keys.A | Keys.Control:
                     SelectColumn();
                     SelectRow(); break;
-                case (int)Keys.S | (int)Keys.Control:
+                case Keys.S | Keys.Control:
                     SaveFile(""); break;
-                case (int)Keys.X | (int)Keys.Control:
+                case Keys.X | Keys.Control:
                     ClipboardCut(); break;
-                case (int)Keys.C | (int)Keys.Control:
+                case Keys.C | Keys.Control:
                     ClipboardCopy(); break;
-                case (int)Keys.V | (int)Keys.Control:
+                case Keys.V | Keys.Control:
                     ClipBoardPaste(); break;
-                case (int)Keys.Y | (int)Keys.Control:
+                case Keys.Y | Keys.Control:
                     redo(); break;
-                case (int)Keys.Z | (int)Keys.Control:
+                case Keys.Z | Keys.Control:
                     undo(); break;
 
-                case (int)Keys.Left:
+                case Keys.Left:
                     MoveSelectionLeft(true, false); break;
-                case (int)Keys.Right:
+                case Keys.Right:
                     MoveSelectionRight(true, false); break;
-                case (int)Keys.Up:
+                case Keys.Up:
                     MoveSelectionUp(true); break;
-                case (int)Keys.Down:
+                case Keys.Down:
                     MoveSelectionDown(true); break;
-                case (int)Keys.Home:
+                case Keys.Home:
                     MoveSelectionLeft(true, true); break;
-                case (int)Keys.End:
+                case Keys.End:
                     MoveSelectionRight(true, true); break;
-                case (int)Keys.C:
+                case Keys.C:
                     SelectColumn(); break;
-                case (int)Keys.R:
+                case Keys.R:
                     SelectRow(); break;
-                case (int)Keys.P:
+                case Keys.P:
                     ShowDesignView(); break;
-                case (int)Keys.E:
+                case Keys.E:
                     ShowEffectDialog(); break;
-                case (int)Keys.N:
+                case Keys.N:
                     AddEffect(SequenceClass.MaxIntensity, SequenceClass.MaxIntensity); break;
-                case (int)Keys.N | (int)Keys.Shift:
+                case Keys.N | Keys.Shift:
                     if (ShowEffectDialog()) AddEffect(SequenceClass.MaxIntensity, SequenceClass.MaxIntensity); break;
-                case (int)Keys.U:
+                case Keys.U:
                     AddEffect(0, SequenceClass.MaxIntensity); break;
-                case (int)Keys.D:
+                case Keys.D:
                     AddEffect(SequenceClass.MaxIntensity, 0); break;
-                case (int)Keys.D | (int)Keys.Shift:
+                case Keys.D | Keys.Shift:
                     if (ShowEffectDialog()) AddEffect(SequenceClass.MaxIntensity, 0); break;
-                case (int)Keys.M:
+                case Keys.M:
                     ModifyEffects(); break;
-                case (int)Keys.M | (int)Keys.Shift:
+                case Keys.M | Keys.Shift:
                     FindThenModifyEffects(); break;
-                case (int)Keys.Delete:
+                case Keys.Delete:
                     AddEffect(0, 0); break;    //turn off
                 default:
-                    markdirty = false;
+                    handled = false;
                     break;
             }
             // False for unhandled keys. Every handled key counts, navigation included.
-            return markdirty;
+            return handled;
         }
         void undo()
         {
@@ -688,7 +688,6 @@ Ctrl+V: paste",
             }
             else if (PlayItem != null)
             {    //Prop Sequence Preview
-                // The -1 tick is passed deliberately; the comment on this line gives the reason.
                 PlayItem.DoTick(-1);    //don't calcintensity until changes persisted
                 m_glRight.Invalidate();
                 // The left view is repainted only when the played item changed since the last

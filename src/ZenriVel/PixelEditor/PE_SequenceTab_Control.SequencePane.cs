@@ -47,8 +47,8 @@ namespace ZenriVel.PixelEditor
             float wid = prop.propBoundaryRight - left;
             float hei = prop.propBoundaryTop - bottom;
             // The 0.01 floor keeps a cell from being zero-sized for a flat prop. The grid-line
-            // loops below step by fixWidth and fixHeight and would never end on zero. The aspect
-            // ratio at 56 and 62 also divides by these values.
+            // loops below step by fixWidth and fixHeight and would never end on zero. The row and
+            // column counts below also divide by these values.
             float fixWidth = Math.Max(0.01f, wid) * (1f + addto);
             float fixHeight = Math.Max(0.01f, hei) * (1f + addto);
             PointF fixAdjust = new PointF((fixWidth - wid) / 2, (fixHeight - hei) / 2);
@@ -74,8 +74,8 @@ namespace ZenriVel.PixelEditor
             {
                 int prefereWidth = (int)((double)ctrlSize.Width / (fixWidth / fixHeight) / 75 / m_seq.Preview.AspectRatio) + 1;   // bulb width should be 1/75 the screen width
                 thumbSize.Width = fixWidth * prefereWidth;
-                // This mirrors 58 for wide props. The height is capped at Height/20 cells and kept
-                // negative like 57.
+                // This mirrors the tall-prop branch for wide props. The height is capped at
+                // Height/20 cells and kept negative as there.
                 thumbSize.Height = -Math.Min((fixHeight * ctrlSize.Height / 20), (thumbSize.Width * ctrlSize.Height / ctrlSize.Width) * (float)m_seq.Preview.AspectRatio);
             }
             // The view origin sits at the prop's left and top boundary. Cell offsets (newpos)
@@ -105,7 +105,7 @@ namespace ZenriVel.PixelEditor
             // A row continues only while the next cell fits whole. For example, with
             // thumbSize.Width = 5.2 cells, cells start at 0 to 4 cell widths and the sixth (5 >
             // 4.2) wraps to the next row.
-            float thumbAspect = thumbSize.Width - fixWidth;
+            float lastCellX = thumbSize.Width - fixWidth;
             // This is the pixel size of one cell, used by VisualEffectsMenuItem hit-testing. The
             // height divides by a negative thumbSize.Height, hence Abs.
             int thumbWidth = (int)((ctrlSize.Width * fixWidth) / thumbSize.Width);
@@ -143,20 +143,20 @@ namespace ZenriVel.PixelEditor
                         // this is the guy
                         selectedThumbRect.X = thumbSize.Left + newpos.X;
                         selectedThumbRect.Y = thumbSize.Top + newpos.Y;
-                        // The selection flag at 139 tests Width > 0. fixWidth is never below the
-                        // 0.01 floor, so a match always sets it.
+                        // The selection outline below is drawn when Width > 0. fixWidth is never
+                        // below the 0.01 floor, so a match always sets it.
                         selectedThumbRect.Width = fixWidth;
                         selectedThumbRect.Height = -fixHeight;
                     }
                     // Pixel origin of the cell for hit-testing. For example, newpos.X = 2 cells
-                    // with thumbSize.Width = 10 cells on a 500-pixel control gives szx = 100 and
+                    // with thumbSize.Width = 10 cells on a 500-pixel control gives cellX = 100 and
                     // thumbWidth = 50.
-                    int szx = (int)((newpos.X * ctrlSize.Width) / thumbSize.Width);
-                    int szy = Math.Abs((int)((newpos.Y * ctrlSize.Height) / thumbSize.Height));
-                    visualEffectsMenu.Add(new VisualEffectsMenuItem(effects[ef], szx, szy, thumbWidth, thumbHeight));
+                    int cellX = (int)((newpos.X * ctrlSize.Width) / thumbSize.Width);
+                    int cellY = Math.Abs((int)((newpos.Y * ctrlSize.Height) / thumbSize.Height));
+                    visualEffectsMenu.Add(new VisualEffectsMenuItem(effects[ef], cellX, cellY, thumbWidth, thumbHeight));
                     ef++;
                     newpos.X += fixWidth;
-                } while (newpos.X < thumbAspect && ef < efNum);                
+                } while (newpos.X < lastCellX && ef < efNum);                
                 newpos.Y -= fixHeight;
             }
             
@@ -184,7 +184,7 @@ namespace ZenriVel.PixelEditor
             {
                 GL.Color3(Color.Yellow);
                 GL.LineWidth(3);
-                GL.LineStipple(1, (short)0x0F0F);
+                GL.LineStipple(1, 0x0F0F);
                 // Stipple is turned off again after the outline so later lines draw solid.
                 GL.Enable(EnableCap.LineStipple);
                 GL.Begin(PrimitiveType.LineLoop);   // (left top),(right, top),(right,bottom)
@@ -358,9 +358,9 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            int selStartTick, selEndTick, selStartName, selEndName;
+            int startCentisecond, endCentisecond, startPropIdx, endPropIdx;
             
-            OrderSelectionParms(out selStartTick, out selEndTick, out selStartName, out selEndName);
+            OrderSelectionParms(out startCentisecond, out endCentisecond, out startPropIdx, out endPropIdx);
             
             // Load the parameters to the selected effect
             SeqEventCollectionPE collection = ListBoxProps.Items[ListBoxProps.SelectedIndex] as SeqEventCollectionPE;
@@ -370,16 +370,16 @@ namespace ZenriVel.PixelEditor
             }
             
             // Find the selected effect on the selected prop
-            int evStartTick;
-            int evEndTick;
+            int effStartCs;
+            int effEndCs;
             string effectString;
-            if (collection.GetEffectBoundary(selStartTick, selEndTick, out effectString, out evStartTick, out evEndTick))
+            if (collection.GetEffectBoundary(startCentisecond, endCentisecond, out effectString, out effStartCs, out effEndCs))
             {
                 // Found one, so use it.
-                SetCurrentEffect(collection.PropOrGroup, effectString, (evEndTick - evStartTick) / EffectBaseClass.TimerCSec);
+                SetCurrentEffect(collection.PropOrGroup, effectString, (effEndCs - effStartCs) / EffectBaseClass.TimerCSec);
                 PlayItem = m_CurrentEffect;
-                m_selectStartTime = evStartTick;
-                m_selectEndTime = evEndTick;
+                m_selectStartTime = effStartCs;
+                m_selectEndTime = effEndCs;
                 glControlGrid.Invalidate();
             }
             else

@@ -52,19 +52,19 @@ namespace ZenriVel.PixelEditor
 		    {
 			    // -1 means "not playing". It turns off both auto-scrolling and the playback marker
 			    // further down.
-			    int csec = PlayState == PlayStateEnum.Stopped ? -1 : (int)m_CurrentTick * EffectBaseClass.TimerCSec;
+			    int csec = PlayState == PlayStateEnum.Stopped ? -1 : m_CurrentTick * EffectBaseClass.TimerCSec;
 			    if (csec >= 0)
 			    {
 				    MakeTimeVisible(csec);
 			    }
 
-			    int intensityMarginY = ListBoxProps.ItemHeight;
+			    int rowHeight = ListBoxProps.ItemHeight;
 			    int visibleProps = ListBoxProps.Items.Count - ListBoxProps.TopIndex;
 
 			    // Each row's separator sits on its bottom edge, one pixel below ItemHeight * (row
 			    // + 1). Only rows from TopIndex down are drawn, and drawing stops at the control's
 			    // bottom edge.
-			    for (int propIdx = 0, linePosY = intensityMarginY + 1; linePosY < screenHeight && propIdx < visibleProps; linePosY += intensityMarginY, ++propIdx)
+			    for (int propIdx = 0, linePosY = rowHeight + 1; linePosY < screenHeight && propIdx < visibleProps; linePosY += rowHeight, ++propIdx)
 			    {
 				    var propOrGroup = (SeqEventCollectionBase)ListBoxProps.Items[ListBoxProps.TopIndex + propIdx];
 				    //draw a line
@@ -92,7 +92,7 @@ namespace ZenriVel.PixelEditor
 				    // Bar height is scaled to ItemHeight - 1. For example, with ItemHeight 20 and
 				    // MaxIntensity 100, an intensity of 50 gives 19 * 50 / 100 = 9 pixels after
 				    // integer division.
-				    int maxYoffset = (intensityMarginY - 1);
+				    int maxYoffset = (rowHeight - 1);
 				    if (propOrGroup is SeqEventCollectionSE)
 				    {
 					    // draw fade effects!
@@ -103,8 +103,8 @@ namespace ZenriVel.PixelEditor
 					    GL.Begin(PrimitiveType.Quads);
 					    GL.Vertex2(screenWidth, linePosY - 1);
 					    GL.Vertex2(0, linePosY - 1);
-					    GL.Vertex2(0, linePosY - intensityMarginY);
-					    GL.Vertex2(screenWidth, linePosY - intensityMarginY);
+					    GL.Vertex2(0, linePosY - rowHeight);
+					    GL.Vertex2(screenWidth, linePosY - rowHeight);
 					    GL.End();
 
 					    for (int eventIdx = 0; eventIdx < propOrGroup.EventCount; eventIdx++)
@@ -116,7 +116,7 @@ namespace ZenriVel.PixelEditor
 
 						    // Rows are counted from TopIndex here, so propIdx 0 is the first
 						    // visible row, not item 0.
-						    int screenBottom = propIdx * ListBoxProps.ItemHeight + intensityMarginY;
+						    int screenBottom = propIdx * ListBoxProps.ItemHeight + rowHeight;
 						    int screenStartTop = screenBottom - ((maxYoffset * effect.StartIntensityPercent) / SequenceClass.MaxIntensity);
 						    int screenEndTop = screenBottom - ((maxYoffset * effect.EndIntensityPercent) / SequenceClass.MaxIntensity);
 						    GL.Color3(prop.ColorRed, prop.ColorGreen, prop.ColorBlue);
@@ -177,7 +177,7 @@ namespace ZenriVel.PixelEditor
 						    int screenStart = timelineControl.Centisecond2Pixel(startCentisecond);
 						    int screenEnd = timelineControl.Centisecond2Pixel(endCentisecond);
 
-						    int screenBottom = propIdx * ListBoxProps.ItemHeight + intensityMarginY;
+						    int screenBottom = propIdx * ListBoxProps.ItemHeight + rowHeight;
 						    int screenStartTop = screenBottom - ((maxYoffset * startIntensity) / SequenceClass.MaxIntensity);
 						    int screenEndTop = screenBottom - ((maxYoffset * endIntensity) / SequenceClass.MaxIntensity);
 						    if (effectString != priorEffect)
@@ -290,15 +290,15 @@ namespace ZenriVel.PixelEditor
 			    m_selectStartPropIdx = m_selectEndPropIdx;
 			    int toolbarSel = toolStripComboBoxTimingGrid.SelectedIndex;
 			    int startBase;
-			    bool exactMatch;
-			    m_seq.FindTimingIndex(toolbarSel, m_selectStartTime, out startBase, out exactMatch);
+			    bool exactMatchS;
+			    m_seq.FindTimingIndex(toolbarSel, m_selectStartTime, out startBase, out exactMatchS);
 			    int endBase;
-			    bool exactMatch2;
-			    m_seq.FindTimingIndex(toolbarSel, m_selectEndTime, out endBase, out exactMatch2);
+			    bool exactMatchE;
+			    m_seq.FindTimingIndex(toolbarSel, m_selectEndTime, out endBase, out exactMatchE);
 
 			    // If the end lies inside the same interval as the start, push the end one mark to
 			    // the right so the span still covers a full interval.
-			    if (!exactMatch2 && startBase == endBase)
+			    if (!exactMatchE && startBase == endBase)
 			    {
 				    endBase++;
 			    }
@@ -604,8 +604,8 @@ namespace ZenriVel.PixelEditor
 	    {
 		    Point mousePos = this.glControlGrid.PointToClient(Cursor.Position);
 		    int curSel = mousePos.Y / ListBoxProps.ItemHeight;
-		    int height = VisiblePropCount();
-		    if (curSel >= 0 && curSel < height)
+		    int visibleRows = VisiblePropCount();
+		    if (curSel >= 0 && curSel < visibleRows)
 		    {
 			    curSel += ListBoxProps.TopIndex;
 			    if (curSel < ListBoxProps.Items.Count)
@@ -666,14 +666,14 @@ namespace ZenriVel.PixelEditor
 		    if (!m_selectFreeform)
 		    {
 			    int toolbarSel = toolStripComboBoxTimingGrid.SelectedIndex;
-			    int tickIndex = m_seq.FindTimingIndex(toolbarSel, csec);
+			    int timingIdx = m_seq.FindTimingIndex(toolbarSel, csec);
 			    if (csec < m_selectStartTime)
 			    {
-				    csec = m_seq.StartCentisecond(toolbarSel, tickIndex);
+				    csec = m_seq.StartCentisecond(toolbarSel, timingIdx);
 			    }
 			    else
 			    {
-				    csec = m_seq.EndCentisecond(toolbarSel, tickIndex);
+				    csec = m_seq.EndCentisecond(toolbarSel, timingIdx);
 			    }
 		    }
 		    int propIdx = ListBoxProps.SelectedIndex;
@@ -872,8 +872,8 @@ namespace ZenriVel.PixelEditor
 		    }
 		    string propString = m_CurrentEffect.PropOrGroup == null ? string.Empty : " on " + m_CurrentEffect.PropOrGroup.Name;
 		    string favName = m_EffectDialog.GetFavName(effectString);
-		    string file = string.IsNullOrEmpty(favName) ? m_CurrentEffect.ShortName() : "Fav: " + favName;
-		    this.toolStripLabelEffectDescription.Text = file + propString;
+		    string effectName = string.IsNullOrEmpty(favName) ? m_CurrentEffect.ShortName() : "Fav: " + favName;
+		    this.toolStripLabelEffectDescription.Text = effectName + propString;
 		    m_CurrentEffect.Restart();
 	    }
 	    public void SetCurrentEffect(IPropOrGroup prop, string effectString, long newDuration)

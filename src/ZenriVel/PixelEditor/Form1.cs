@@ -877,8 +877,8 @@ namespace ZenriVel.PixelEditor
         {
             bool okay = true;
 
-            PE_SequenceTab_Control seq = getSeqTabCtl(tabIdx);
-            if (seq != null && seq.UnsavedChanges)
+            PE_SequenceTab_Control tab = getSeqTabCtl(tabIdx);
+            if (tab != null && tab.UnsavedChanges)
             {
                 string tabname = tabControlSeq.TabPages[tabIdx].Text;
 
@@ -896,16 +896,16 @@ namespace ZenriVel.PixelEditor
                 {
                     if (res == DialogResult.Yes)
                     {
-                        if (string.IsNullOrEmpty(seq.LORFilename))
+                        if (string.IsNullOrEmpty(tab.LORFilename))
                         {
                             // the save dialog works on the selected tab
                             tabControlSeq.SelectedIndex = tabIdx;
                             SaveFileNew();
-                            okay = !seq.UnsavedChanges;
+                            okay = !tab.UnsavedChanges;
                         }
                         else
                         {
-                            seq.SaveFile("");
+                            tab.SaveFile("");
                         }
                     }
                 }
@@ -991,7 +991,7 @@ namespace ZenriVel.PixelEditor
             var res = (AssemblyCopyrightAttribute[])assem.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
             // Assumes the assembly carries an AssemblyCopyright attribute; without it, res[0]
             // throws.
-            var cp = (AssemblyCopyrightAttribute)res[0];
+            var cp = res[0];
 
             // determine 32 or 64 bit architecture
             Int32 arch = IntPtr.Size * 8;
@@ -1000,8 +1000,6 @@ namespace ZenriVel.PixelEditor
             string os = string.Empty;
             string os_bit = string.Empty;
             string videoCard = string.Empty;
-
-            string glVersion = openglVersionString;
 
             // Each WMI query is caught on its own, so one failed query only drops that line from
             // the About text. First throws when the query returns no rows.
@@ -1071,9 +1069,9 @@ namespace ZenriVel.PixelEditor
             {
                 infoText.AppendLine(videoCard);
             }
-            if (!string.IsNullOrEmpty(glVersion))
+            if (!string.IsNullOrEmpty(openglVersionString))
             {
-                infoText.AppendLine("OpenGL version: " + glVersion);
+                infoText.AppendLine("OpenGL version: " + openglVersionString);
             }
 
             using (FormAbout frm = new FormAbout())
@@ -1245,8 +1243,8 @@ namespace ZenriVel.PixelEditor
             // The control index comes from the last character of the control name: "glControl1"
             // gives 0 and "glControl2" gives 1. Renaming a control, or adding a third, breaks this
             // lookup.
-            var gl_name = name.Substring(name.Length - 1);
-            var idx = Convert.ToInt32(gl_name) - 1;
+            var gl_number = name.Substring(name.Length - 1);
+            var idx = Convert.ToInt32(gl_number) - 1;
 
             GL_loaded[idx] = true;
 

@@ -603,8 +603,7 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            PropClass obj = (PropClass) listBoxProps.SelectedItem;
-            ModifyProp(obj);
+            ModifyProp((PropClass) listBoxProps.SelectedItem);
         }
 
         private void DeletePropsOrGroups()
@@ -966,14 +965,14 @@ namespace ZenriVel.PixelEditor
                 return;
             }
             // All lefts move to the leftmost left edge in the selection.
-            float math = float.MaxValue;
+            float edge = float.MaxValue;
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                math = Math.Min(math, prop.propBoundaryLeft);
+                edge = Math.Min(edge, prop.propBoundaryLeft);
             }
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                float dx = math - prop.propBoundaryLeft;
+                float dx = edge - prop.propBoundaryLeft;
                 prop.MoveX(dx);
             }
             glControl1.Invalidate();
@@ -1007,14 +1006,14 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            float math = float.MinValue;
+            float edge = float.MinValue;
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                math = Math.Max(math, prop.propBoundaryRight);
+                edge = Math.Max(edge, prop.propBoundaryRight);
             }
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                float dx = math - prop.propBoundaryRight;
+                float dx = edge - prop.propBoundaryRight;
                 prop.MoveX(dx);
             }
             glControl1.Invalidate();
@@ -1026,14 +1025,14 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            float math = float.MinValue;
+            float edge = float.MinValue;
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                math = Math.Max(math, prop.propBoundaryTop);
+                edge = Math.Max(edge, prop.propBoundaryTop);
             }
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                float dy = math - prop.propBoundaryTop;
+                float dy = edge - prop.propBoundaryTop;
                 prop.MoveY(dy);
             }
             glControl1.Invalidate();
@@ -1065,14 +1064,14 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            float math = float.MaxValue;
+            float edge = float.MaxValue;
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                math = Math.Min(math, prop.propBoundaryBottom);
+                edge = Math.Min(edge, prop.propBoundaryBottom);
             }
             foreach (PropClass prop in listBoxProps.SelectedItems)
             {
-                float dy = math - prop.propBoundaryBottom;
+                float dy = edge - prop.propBoundaryBottom;
                 prop.MoveY(dy);
             }
             glControl1.Invalidate();
@@ -1231,8 +1230,8 @@ namespace ZenriVel.PixelEditor
             float spaceAvailable = boundsTop - boundsBottom;
 
             // Take height of each prop out
-            float propWidths = orderedProps.Select(p => p.propBoundaryHeight).Sum();
-            spaceAvailable = spaceAvailable - propWidths;
+            float propHeights = orderedProps.Select(p => p.propBoundaryHeight).Sum();
+            spaceAvailable = spaceAvailable - propHeights;
 
             // Divide by number of spaces to get the desired height between each prop
             float desiredHeight = spaceAvailable/(orderedProps.Count() - 1.0f);

@@ -47,7 +47,6 @@ namespace ZenriVel.PixelEditor
 
             int count = node.ScreenCoords.Count;
             int visibleBulbCount = 0;
-            int bulbsPainted = 0;
             for (int i = 0; i < count; ++i)
             {
                 float bri = node.ScreenCoords[i].previewBrightness;
@@ -57,9 +56,9 @@ namespace ZenriVel.PixelEditor
                 // Fully black bulbs are skipped, so they are neither drawn nor counted.
                 if (c.R > 0 || c.G > 0 || c.B > 0)
                 {
-                    float x = (float)node.ScreenCoords[i].ScreenX + sizeAndOffset.X;
-                    float y = (float)node.ScreenCoords[i].ScreenY + sizeAndOffset.Y;
-                    bulbsPainted += VboPreviewHiRes.DrawBulbShape(x, y, sizeAndOffset.Size, prop.BulbShape, c, prop.Opacity);
+                    float x = node.ScreenCoords[i].ScreenX + sizeAndOffset.X;
+                    float y = node.ScreenCoords[i].ScreenY + sizeAndOffset.Y;
+                    VboPreviewHiRes.DrawBulbShape(x, y, sizeAndOffset.Size, prop.BulbShape, c, prop.Opacity);
                     ++visibleBulbCount;
                 }
             }
@@ -198,7 +197,7 @@ namespace ZenriVel.PixelEditor
                                                                 {
                                                                     byte intensity = d.GetCompositeIntensity(idx, tick);
                                                                     ++idx;
-                                                                    float bri = (float)intensity / 255.0f;
+                                                                    float bri = intensity / 255.0f;
 
                                                                     colorList.Add(ColorUtils.Darken(prop.TraditionalColorList[i], bri));
 
@@ -211,7 +210,7 @@ namespace ZenriVel.PixelEditor
                                                                     }
                                                                 }
 
-                                                                int count = (int)node.ScreenCoords.Count;
+                                                                int count = node.ScreenCoords.Count;
                                                                 for (int i = 0; i < count; ++i)
                                                                 {
                                                                     vbo.SetBulbColor(node.ScreenCoords[i].BulbIdx, colorList[i % colorList.Count], prop.Opacity);
@@ -230,7 +229,7 @@ namespace ZenriVel.PixelEditor
                                                                 // its colours, so idx advances once per node.
                                                                 byte intensity = d.GetCompositeIntensity(idx, tick);
                                                                 ++idx;
-                                                                float bri = (float)intensity / 255.0f;
+                                                                float bri = intensity / 255.0f;
 
                                                                 for (int i = 0; i < prop.TraditionalColorList.Count; ++i)
                                                                 {
@@ -242,7 +241,7 @@ namespace ZenriVel.PixelEditor
                                                                     SetLightingChannel(node.Channels[0], prop.ApplyDimmingCurve(intensity));
                                                                 }
 
-                                                                int count = (int)node.ScreenCoords.Count;
+                                                                int count = node.ScreenCoords.Count;
                                                                 for (int i = 0; i < count; ++i)
                                                                 {
                                                                     vbo.SetBulbColor(node.ScreenCoords[i].BulbIdx, colorList[i % colorList.Count], prop.Opacity);
@@ -270,7 +269,7 @@ namespace ZenriVel.PixelEditor
                                                                     SetLightingChannel(node.Channels[0], intensity);
                                                                 }
 
-                                                                int count = (int)node.ScreenCoords.Count;
+                                                                int count = node.ScreenCoords.Count;
                                                                 for (int i = 0; i < count; ++i)
                                                                 {
                                                                     // Bulbs light only at full intensity, about one in
@@ -312,7 +311,7 @@ namespace ZenriVel.PixelEditor
                                                 // block.
                                                 idx += 3;
 
-                                                int count = (int)node.ScreenCoords.Count;
+                                                int count = node.ScreenCoords.Count;
                                                 for (int i = 0; i < count; ++i)
                                                 {
                                                     vbo.SetBulbColor(node.ScreenCoords[i].BulbIdx, c, prop.Opacity);
@@ -487,7 +486,6 @@ namespace ZenriVel.PixelEditor
                 if (mixer.PropOrGroup is PropClass)
                 {
                     PropClass prop = (PropClass)mixer.PropOrGroup;
-                    int visibleBulbCount = 0;
                     foreach (PropNodeClass node in prop.NodeList)
                     {
                         Color c = mixer.GetMixedColor(
@@ -495,14 +493,14 @@ namespace ZenriVel.PixelEditor
                                             node.BufferX,
                                             node.BufferY);
 
-                        visibleBulbCount += PaintPropNodeMix(node, prop, c, sizeAndOffset, sendLightingCommands);
+                        PaintPropNodeMix(node, prop, c, sizeAndOffset, sendLightingCommands);
                     }
                 }
                 else if (mixer.PropOrGroup is PropGroup)
                 {
                     PropGroup group = (PropGroup)mixer.PropOrGroup;
                     List<PropClass> props = group.GetPropList();
-                    int horizontalOffset = 0;
+                    int offset = 0;
 
                     switch (group.Arrangement)
                     {
@@ -513,7 +511,7 @@ namespace ZenriVel.PixelEditor
                                 {
                                     Color c = mixer.GetMixedColor(
                                                         mixIdx,
-                                                        node.BufferX + horizontalOffset,
+                                                        node.BufferX + offset,
                                                         node.BufferY);
 
                                     PaintPropNodeMix(node, props[i], c, sizeAndOffset, sendLightingCommands);
@@ -521,7 +519,7 @@ namespace ZenriVel.PixelEditor
                                 // In a horizontal group, each prop is placed to the right of the
                                 // previous ones in the group buffer. Its x is shifted by the total
                                 // width so far.
-                                horizontalOffset += props[i].BufferWi;
+                                offset += props[i].BufferWi;
                             }
                             break;
 
@@ -539,11 +537,11 @@ namespace ZenriVel.PixelEditor
                                     Color c = mixer.GetMixedColor(
                                                         mixIdx,
                                                         x,
-                                                        node.BufferY + horizontalOffset);
+                                                        node.BufferY + offset);
 
                                     PaintPropNodeMix(node, props[i], c, sizeAndOffset, sendLightingCommands);
                                 }
-                                horizontalOffset += props[i].BufferHt;
+                                offset += props[i].BufferHt;
                             }
                             break;
 
@@ -555,11 +553,11 @@ namespace ZenriVel.PixelEditor
                                     Color c = mixer.GetMixedColor(
                                                         mixIdx,
                                                         node.BufferX,
-                                                        node.BufferY + horizontalOffset);
+                                                        node.BufferY + offset);
 
                                     PaintPropNodeMix(node, props[i], c, sizeAndOffset, sendLightingCommands);
                                 }
-                                horizontalOffset += props[i].BufferHt;
+                                offset += props[i].BufferHt;
                             }
                             break;
                         case PropGroupArrangement.kMatrix:
@@ -634,10 +632,10 @@ namespace ZenriVel.PixelEditor
 
                 // This multiplies onto the current GL matrix, so the caller must reset the
                 // projection before each call.
-                GL.Ortho((double)xLeft - add_x,
-                        (double)xRight + add_x,
-                        (double)yBottom - add_y,
-                        (double)yTop + add_y,
+                GL.Ortho(xLeft - add_x,
+                        xRight + add_x,
+                        yBottom - add_y,
+                        yTop + add_y,
                         -1, 1);
             }
 

@@ -179,7 +179,7 @@ namespace ZenriVel.PixelEditor.Core
                     m_calcRequested = true;
                     if (m_calcWorker == null)
                     {
-                        m_calcWorker = Task.Run(new Action(CalcWorker));
+                        m_calcWorker = Task.Run(CalcWorker);
                     }
                 }
                 return cycle;

@@ -278,7 +278,7 @@ namespace ZenriVel.PixelEditor.Core
             // The prop's own tracks, then those of every sequenced group it belongs to.
             var sources = new List<SequencePropPE> { this };
             sources.AddRange(Sequence.SeqPropList.OfType<SequencePropPE>()
-                .Where(sp => sp.PropOrGroup is PropGroup && ((PropGroup)sp.PropOrGroup).GetPropList().Contains(prop)));
+                .Where(sp => sp.PropOrGroup is PropGroup && sp.PropOrGroup.GetPropList().Contains(prop)));
             foreach (var source in sources)
             {
                 List<Point> cells = NodeCells(source.PropOrGroup, prop);
